@@ -1,0 +1,115 @@
+namespace CPPUTIL
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Sends data to an installed printer through the Windows spooler as a RAW job, so the bytes
+    /// reach the device without a driver rendering them.
+    /// </summary>
+    public class RawPrinterHelper
+    {
+        /// <summary>
+        /// Sequential ANSI layout must match the DOC_INFO_1A structure taken by StartDocPrinterA,
+        /// so field order must not change.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi)]
+        public class DOCINFOA
+        {
+            [MarshalAs(UnmanagedType.LPStr)]
+            public string pDocName;
+            [MarshalAs(UnmanagedType.LPStr)]
+            public string pOutputFile;
+            [MarshalAs(UnmanagedType.LPStr)]
+            public string pDataType;
+        }
+
+        [DllImport("winspool.Drv", EntryPoint="ClosePrinter", SetLastError=true, ExactSpelling=true)]
+        public static extern bool ClosePrinter(IntPtr hPrinter);
+        [DllImport("winspool.Drv", EntryPoint="EndDocPrinter", SetLastError=true, ExactSpelling=true, CallingConvention=CallingConvention.StdCall)]
+        public static extern bool EndDocPrinter(IntPtr hPrinter);
+        [DllImport("winspool.Drv", EntryPoint="EndPagePrinter", SetLastError=true, ExactSpelling=true, CallingConvention=CallingConvention.StdCall)]
+        public static extern bool EndPagePrinter(IntPtr hPrinter);
+        /// <summary>
+        /// Runs open, start document, start page, write, then the matching end and close steps in
+        /// reverse. Each end or close step runs only if its start or open step succeeded. Returns
+        /// true only when WritePrinter succeeded.
+        /// </summary>
+        public static bool SendBytesToPrinter(string szPrinterName, IntPtr pBytes, int dwCount)
+        {
+            int pdwWritten = 0;
+            IntPtr zero = new IntPtr(0);
+            DOCINFOA pDI = new DOCINFOA();
+            bool flag = false;
+            pDI.pDocName = "My C#.NET RAW Document";
+            // "RAW" tells the spooler to pass the bytes to the port unchanged.
+            pDI.pDataType = "RAW";
+            if (OpenPrinter(szPrinterName.Normalize(), out zero, IntPtr.Zero))
+            {
+                if (StartDocPrinter(zero, 1, pDI))
+                {
+                    if (StartPagePrinter(zero))
+                    {
+                        flag = WritePrinter(zero, pBytes, dwCount, out pdwWritten);
+                        EndPagePrinter(zero);
+                    }
+                    EndDocPrinter(zero);
+                }
+                ClosePrinter(zero);
+            }
+            if (!flag)
+            {
+                Marshal.GetLastWin32Error();
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Reads the whole file and sends it to the printer as one job. Convert.ToInt32 throws
+        /// OverflowException for files longer than int.MaxValue bytes.
+        /// </summary>
+        public static bool SendFileToPrinter(string szPrinterName, string szFileName)
+        {
+            System.IO.FileStream input = new System.IO.FileStream(szFileName, System.IO.FileMode.Open);
+            System.IO.BinaryReader reader = new System.IO.BinaryReader(input);
+            byte[] buffer = new byte[input.Length];
+            bool flag = false;
+            IntPtr zero = new IntPtr(0);
+            int length = Convert.ToInt32(input.Length);
+            buffer = reader.ReadBytes(length);
+            // The native copy must stay allocated until SendBytesToPrinter returns, and it is
+            // freed right after.
+            zero = Marshal.AllocCoTaskMem(length);
+            Marshal.Copy(buffer, 0, zero, length);
+            flag = SendBytesToPrinter(szPrinterName, zero, length);
+            Marshal.FreeCoTaskMem(zero);
+            input.Dispose();
+            return flag;
+        }
+
+        /// <summary>
+        /// Sends an ANSI copy of the string. Returns true whatever the send result.
+        /// </summary>
+        public static bool SendStringToPrinter(string szPrinterName, string szString)
+        {
+            IntPtr ptr;
+            int length = szString.Length;
+            ptr = Marshal.StringToCoTaskMemAnsi(szString);
+            SendBytesToPrinter(szPrinterName, ptr, length);
+            Marshal.FreeCoTaskMem(ptr);
+            return true;
+        }
+
+        /// <summary>
+        /// The ANSI entry point matches the LPStr marshalling of the printer name.
+        /// </summary>
+        [DllImport("winspool.Drv", EntryPoint="OpenPrinterA", SetLastError=true, CharSet=CharSet.Ansi, ExactSpelling=true, CallingConvention=CallingConvention.StdCall)]
+        public static extern bool OpenPrinter([MarshalAs(UnmanagedType.LPStr)] string szPrinter, out IntPtr hPrinter, IntPtr pd);
+        [DllImport("winspool.Drv", EntryPoint="StartDocPrinterA", SetLastError=true, CharSet=CharSet.Ansi, ExactSpelling=true, CallingConvention=CallingConvention.StdCall)]
+        public static extern bool StartDocPrinter(IntPtr hPrinter, int level, [In, MarshalAs(UnmanagedType.LPStruct)] DOCINFOA di);
+        [DllImport("winspool.Drv", EntryPoint="StartPagePrinter", SetLastError=true, ExactSpelling=true, CallingConvention=CallingConvention.StdCall)]
+        public static extern bool StartPagePrinter(IntPtr hPrinter);
+        [DllImport("winspool.Drv", EntryPoint="WritePrinter", SetLastError=true, ExactSpelling=true, CallingConvention=CallingConvention.StdCall)]
+        public static extern bool WritePrinter(IntPtr hPrinter, IntPtr pBytes, int dwCount, out int dwWritten);
+    }
+}
