@@ -7,6 +7,12 @@ namespace CPPUTIL
 	/// </summary>
 	class CT_S2000
 	{
+		// 受信バッファサイズの選択肢 (msw1.BufferSize)
+		public enum BufferSize_Select
+		{
+			Small,
+			Large,
+		}
 		// memory switch 1 ビット
 		public struct MemorySwitch1
 		{

@@ -133,7 +133,7 @@ namespace CPPUTIL
             resources.ApplyResources(this.pictureBox1, "pictureBox1");
             this.pictureBox1.BackgroundImage = null;
             this.pictureBox1.Font = null;
-            this.pictureBox1.Image = global::CPPUTIL.Properties.Resources.cgb_logo_sld_130_40;
+            this.pictureBox1.Image = global::CPPUTIL.Properties.Resources.fenribex_logo_sld_130_40;
             this.pictureBox1.ImageLocation = null;
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.TabStop = false;

@@ -33,6 +33,34 @@ namespace CPPUTIL
 		USB,
 	}
 	/// <summary>
+	/// シリアル通信パラメータ
+	/// </summary>
+	public struct ComInfo
+	{
+		public int BaudRate;
+		public int DataBits;
+		public StopBits StopBits;
+		public Parity Parity;
+		public Handshake Handshake;
+	}
+	/// <summary>
+	/// サポート機種情報
+	/// </summary>
+	public struct PrinterList
+	{
+		public string PrinterName;
+		public string[] DriverName;
+		public PrinterType type;
+	}
+	/// <summary>
+	/// ポート情報構造体 (Win32 PORT_INFO_1)
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+	public struct PORT_INFO_1
+	{
+		public string pName;
+	}
+	/// <summary>
 	/// プリンタ制御クラス
 	/// </summary>
 	public class PrinterControl
