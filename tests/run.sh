@@ -4,6 +4,8 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/CPPUTIL.Tests.csproj -nologo -v q
 export MONO_IOMAP=all
+# the port libraries and the spooler are built into bin/ beside CPPUTIL.exe
+export LD_LIBRARY_PATH="$PWD/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 run() { mono "$runner" tests/bin/CPPUTIL.Tests.dll -parallel none -noshadow -xml tests/bin/results.xml; }
 set +e

@@ -1,0 +1,14 @@
+// PLACEHOLDER until its issue writes the real page.
+using System.Windows.Forms;
+
+namespace CPPUTIL
+{
+    public class TestPrint : UserControl
+    {
+        public PrinterControl PrnCtrl;
+        public void InitData(PrinterControl Ctrl)
+        {
+            PrnCtrl = Ctrl;
+        }
+    }
+}

@@ -1,0 +1,1 @@
+int cpputil_placeholder_serial;
