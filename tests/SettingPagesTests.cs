@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CPPUTIL;
+using Xunit;
+
+public class SettingPagesTests
+{
+    // How many values each model encodes for a setting (AnalizeData's ranges, the tables of
+    // MakeDataSettingCmd); every memory switch takes two.
+    static int Values(Type page, string combo)
+    {
+        switch (combo)
+        {
+            case "PrintDensity": return 15;
+            case "PrintSpeed": return 9;
+            case "PaperWidth": return 8;
+            case "NvGraphicsMemorySize": return 7;
+            case "NvMemorySize": case "InputBufferFull": return 4;
+            case "AckPosition": case "VComFlowControl": case "Patiry": return 3;
+            case "BaudRate": return page == typeof(Set_CT_S300) ? 5 : 7;
+            default: return 2;
+        }
+    }
+
+    static IEnumerable<ComboBox> Combos(Control parent)
+    {
+        foreach (Control c in parent.Controls)
+        {
+            if (c is ComboBox) yield return (ComboBox)c;
+            foreach (ComboBox k in Combos(c)) yield return k;
+        }
+    }
+
+    static T Field<T>(Control page, string name)
+    {
+        return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+    }
+
+    [Theory]
+    [InlineData(typeof(Set_CT_S300))]
+    [InlineData(typeof(Set_CT_S4000))]
+    [InlineData(typeof(Set_CT_S2000))]
+    [InlineData(typeof(Set_CT_S801))]
+    public void CombosHoldEveryModelValueAndDefaultResetsThem(Type type)
+    {
+        Control page = (Control)Activator.CreateInstance(type);     // SetDefault + UpdateInfo
+        List<ComboBox> combos = Combos(page).ToList();
+        int[] defaults = combos.Select(c => c.SelectedIndex).ToArray();
+        Assert.DoesNotContain(-1, defaults);
+        foreach (ComboBox c in combos)
+        {
+            Assert.True(Values(type, c.Name) == c.Items.Count, c.Name);
+            c.SelectedIndex = c.Items.Count - 1;
+        }
+        type.GetMethod("button_default_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(page, new object[] { null, EventArgs.Empty });
+        Assert.Equal(defaults, combos.Select(c => c.SelectedIndex).ToArray());
+    }
+
+    [Theory]
+    [InlineData(typeof(Set_CT_S300))]
+    [InlineData(typeof(Set_CT_S4000))]
+    [InlineData(typeof(Set_CT_S2000))]
+    [InlineData(typeof(Set_CT_S801))]
+    public void BufferSizeSwitchesTheBufferFullList(Type type)
+    {
+        Control page = (Control)Activator.CreateInstance(type);
+        ComboBox size = Field<ComboBox>(page, "BufferSize");
+        ComboBox full = Field<ComboBox>(page, "InputBufferFull");
+        full.SelectedIndex = 3;
+        size.SelectedIndex = 1;
+        Assert.Equal(new object[] { 4, "16/26", 0 }, new object[] { full.Items.Count, full.Items[0], full.SelectedIndex });
+        size.SelectedIndex = 0;
+        Assert.Equal(new object[] { 4, "128/256", 0 }, new object[] { full.Items.Count, full.Items[0], full.SelectedIndex });
+    }
+}
