@@ -1,14 +1,862 @@
-// PLACEHOLDER until its issue writes the real page.
-using System.Windows.Forms;
-
 namespace CPPUTIL
 {
-    public class Set_CT_S280 : UserControl
-    {
+    using System;
+    using System.Windows.Forms;
+    
+    
+    public class Set_CT_S280 : System.Windows.Forms.UserControl {
+        private  CT_S280 ct_s280 = new CT_S280();
+        
+        /// <summary> 
+        /// 必要なデザイナ変数です。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        
+        private System.Windows.Forms.Label label0;
+        
+        private System.Windows.Forms.TabControl tabControl1;
+        
+        private System.Windows.Forms.TabPage tabPage_print;
+        
+        private System.Windows.Forms.GroupBox groupBox1;
+        
+        private System.Windows.Forms.ComboBox PrintDensity;
+        
+        private System.Windows.Forms.Label label2;
+        
+        private System.Windows.Forms.ComboBox PrintSpeed;
+        
+        private System.Windows.Forms.Label label3;
+        
+        private System.Windows.Forms.GroupBox groupBox2;
+        
+        private System.Windows.Forms.ComboBox KindOfPaper;
+        
+        private System.Windows.Forms.Label label4;
+        
+        private System.Windows.Forms.GroupBox groupBox3;
+        
+        private System.Windows.Forms.ComboBox CRmode;
+        
+        private System.Windows.Forms.Label label5;
+        
+        private System.Windows.Forms.ComboBox SpoolPrint;
+        
+        private System.Windows.Forms.Label label6;
+        
+        private System.Windows.Forms.ComboBox FullColPrint;
+        
+        private System.Windows.Forms.Label label7;
+        
+        private System.Windows.Forms.ComboBox CBM270Mode;
+        
+        private System.Windows.Forms.Label label8;
+        
+        private System.Windows.Forms.TabPage tabPage_InterFace;
+        
+        private System.Windows.Forms.GroupBox groupBox4;
+        
+        private System.Windows.Forms.ComboBox ReceiveError;
+        
+        private System.Windows.Forms.Label label9;
+        
+        private System.Windows.Forms.ComboBox AckPosition;
+        
+        private System.Windows.Forms.Label label10;
+        
+        private System.Windows.Forms.ComboBox InputBufferFull;
+        
+        private System.Windows.Forms.Label label11;
+        
+        private System.Windows.Forms.ComboBox Parallel31Pin;
+        
+        private System.Windows.Forms.Label label12;
+        
+        private System.Windows.Forms.GroupBox groupBox5;
+        
+        private System.Windows.Forms.ComboBox BaudRate;
+        
+        private System.Windows.Forms.Label label13;
+        
+        private System.Windows.Forms.ComboBox Patiry;
+        
+        private System.Windows.Forms.Label label14;
+        
+        private System.Windows.Forms.ComboBox FlowControl;
+        
+        private System.Windows.Forms.Label label15;
+        
+        private System.Windows.Forms.ComboBox DataLength;
+        
+        private System.Windows.Forms.Label label16;
+        
+        private System.Windows.Forms.ComboBox DSRSignal;
+        
+        private System.Windows.Forms.Label label17;
+        
+        private System.Windows.Forms.TabPage tabPage1;
+        
+        private System.Windows.Forms.GroupBox groupBox8;
+        
+        private System.Windows.Forms.ComboBox PowerONInfo;
+        
+        private System.Windows.Forms.Label label18;
+        
+        private System.Windows.Forms.ComboBox BufferSize;
+        
+        private System.Windows.Forms.Label label19;
+        
+        private System.Windows.Forms.ComboBox BusyCondition;
+        
+        private System.Windows.Forms.Label label20;
+        
+        private System.Windows.Forms.ComboBox ResumeaftPE;
+        
+        private System.Windows.Forms.Label label21;
+        
+        private System.Windows.Forms.ComboBox PNESensor;
+        
+        private System.Windows.Forms.Label label22;
+        
+        private System.Windows.Forms.ComboBox CoverOpen;
+        
+        private System.Windows.Forms.Label label23;
+        
+        private System.Windows.Forms.Button button_send;
+        
+        private System.Windows.Forms.Button button_default;
+        
+        private System.Windows.Forms.Button button_recv;
+        
+        private System.Windows.Forms.Label label1;
+
         public PrinterControl PrnCtrl;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Set_CT_S280));
+            this.label0 = new System.Windows.Forms.Label();
+            this.PrintDensity = new System.Windows.Forms.ComboBox();
+            this.PrintSpeed = new System.Windows.Forms.ComboBox();
+            this.KindOfPaper = new System.Windows.Forms.ComboBox();
+            this.CRmode = new System.Windows.Forms.ComboBox();
+            this.SpoolPrint = new System.Windows.Forms.ComboBox();
+            this.FullColPrint = new System.Windows.Forms.ComboBox();
+            this.CBM270Mode = new System.Windows.Forms.ComboBox();
+            this.ReceiveError = new System.Windows.Forms.ComboBox();
+            this.AckPosition = new System.Windows.Forms.ComboBox();
+            this.InputBufferFull = new System.Windows.Forms.ComboBox();
+            this.Parallel31Pin = new System.Windows.Forms.ComboBox();
+            this.BaudRate = new System.Windows.Forms.ComboBox();
+            this.Patiry = new System.Windows.Forms.ComboBox();
+            this.FlowControl = new System.Windows.Forms.ComboBox();
+            this.DataLength = new System.Windows.Forms.ComboBox();
+            this.DSRSignal = new System.Windows.Forms.ComboBox();
+            this.PowerONInfo = new System.Windows.Forms.ComboBox();
+            this.BufferSize = new System.Windows.Forms.ComboBox();
+            this.BusyCondition = new System.Windows.Forms.ComboBox();
+            this.ResumeaftPE = new System.Windows.Forms.ComboBox();
+            this.PNESensor = new System.Windows.Forms.ComboBox();
+            this.CoverOpen = new System.Windows.Forms.ComboBox();
+            this.button_send = new System.Windows.Forms.Button();
+            this.button_default = new System.Windows.Forms.Button();
+            this.button_recv = new System.Windows.Forms.Button();
+            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tabPage_print = new System.Windows.Forms.TabPage();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label6 = new System.Windows.Forms.Label();
+            this.label7 = new System.Windows.Forms.Label();
+            this.label8 = new System.Windows.Forms.Label();
+            this.tabPage_InterFace = new System.Windows.Forms.TabPage();
+            this.groupBox4 = new System.Windows.Forms.GroupBox();
+            this.label9 = new System.Windows.Forms.Label();
+            this.label10 = new System.Windows.Forms.Label();
+            this.label11 = new System.Windows.Forms.Label();
+            this.label12 = new System.Windows.Forms.Label();
+            this.groupBox5 = new System.Windows.Forms.GroupBox();
+            this.label13 = new System.Windows.Forms.Label();
+            this.label14 = new System.Windows.Forms.Label();
+            this.label15 = new System.Windows.Forms.Label();
+            this.label16 = new System.Windows.Forms.Label();
+            this.label17 = new System.Windows.Forms.Label();
+            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.groupBox8 = new System.Windows.Forms.GroupBox();
+            this.label18 = new System.Windows.Forms.Label();
+            this.label19 = new System.Windows.Forms.Label();
+            this.label20 = new System.Windows.Forms.Label();
+            this.label21 = new System.Windows.Forms.Label();
+            this.label22 = new System.Windows.Forms.Label();
+            this.label23 = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.tabControl1.SuspendLayout();
+            this.tabPage_print.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.groupBox2.SuspendLayout();
+            this.groupBox3.SuspendLayout();
+            this.tabPage_InterFace.SuspendLayout();
+            this.groupBox4.SuspendLayout();
+            this.groupBox5.SuspendLayout();
+            this.tabPage1.SuspendLayout();
+            this.groupBox8.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // label0
+            // 
+            resources.ApplyResources(this.label0, "label0");
+            this.label0.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+            this.label0.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.label0.Name = "label0";
+            // 
+            // PrintDensity
+            // 
+            this.PrintDensity.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.PrintDensity.FormattingEnabled = true;
+            this.PrintDensity.Items.AddRange(new object[] {
+            resources.GetString("PrintDensity.Items"),
+            resources.GetString("PrintDensity.Items1"),
+            resources.GetString("PrintDensity.Items2"),
+            resources.GetString("PrintDensity.Items3"),
+            resources.GetString("PrintDensity.Items4"),
+            resources.GetString("PrintDensity.Items5"),
+            resources.GetString("PrintDensity.Items6"),
+            resources.GetString("PrintDensity.Items7"),
+            resources.GetString("PrintDensity.Items8"),
+            resources.GetString("PrintDensity.Items9"),
+            resources.GetString("PrintDensity.Items10"),
+            resources.GetString("PrintDensity.Items11"),
+            resources.GetString("PrintDensity.Items12"),
+            resources.GetString("PrintDensity.Items13"),
+            resources.GetString("PrintDensity.Items14")});
+            resources.ApplyResources(this.PrintDensity, "PrintDensity");
+            this.PrintDensity.Name = "PrintDensity";
+            // 
+            // PrintSpeed
+            // 
+            this.PrintSpeed.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.PrintSpeed.FormattingEnabled = true;
+            this.PrintSpeed.Items.AddRange(new object[] {
+            resources.GetString("PrintSpeed.Items"),
+            resources.GetString("PrintSpeed.Items1"),
+            resources.GetString("PrintSpeed.Items2"),
+            resources.GetString("PrintSpeed.Items3"),
+            resources.GetString("PrintSpeed.Items4"),
+            resources.GetString("PrintSpeed.Items5"),
+            resources.GetString("PrintSpeed.Items6"),
+            resources.GetString("PrintSpeed.Items7"),
+            resources.GetString("PrintSpeed.Items8")});
+            resources.ApplyResources(this.PrintSpeed, "PrintSpeed");
+            this.PrintSpeed.Name = "PrintSpeed";
+            // 
+            // KindOfPaper
+            // 
+            this.KindOfPaper.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.KindOfPaper.FormattingEnabled = true;
+            this.KindOfPaper.Items.AddRange(new object[] {
+            resources.GetString("KindOfPaper.Items"),
+            resources.GetString("KindOfPaper.Items1")});
+            resources.ApplyResources(this.KindOfPaper, "KindOfPaper");
+            this.KindOfPaper.Name = "KindOfPaper";
+            // 
+            // CRmode
+            // 
+            this.CRmode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CRmode.FormattingEnabled = true;
+            this.CRmode.Items.AddRange(new object[] {
+            resources.GetString("CRmode.Items"),
+            resources.GetString("CRmode.Items1")});
+            resources.ApplyResources(this.CRmode, "CRmode");
+            this.CRmode.Name = "CRmode";
+            // 
+            // SpoolPrint
+            // 
+            this.SpoolPrint.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.SpoolPrint.FormattingEnabled = true;
+            this.SpoolPrint.Items.AddRange(new object[] {
+            resources.GetString("SpoolPrint.Items"),
+            resources.GetString("SpoolPrint.Items1")});
+            resources.ApplyResources(this.SpoolPrint, "SpoolPrint");
+            this.SpoolPrint.Name = "SpoolPrint";
+            // 
+            // FullColPrint
+            // 
+            this.FullColPrint.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.FullColPrint.FormattingEnabled = true;
+            this.FullColPrint.Items.AddRange(new object[] {
+            resources.GetString("FullColPrint.Items"),
+            resources.GetString("FullColPrint.Items1")});
+            resources.ApplyResources(this.FullColPrint, "FullColPrint");
+            this.FullColPrint.Name = "FullColPrint";
+            // 
+            // CBM270Mode
+            // 
+            this.CBM270Mode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CBM270Mode.FormattingEnabled = true;
+            this.CBM270Mode.Items.AddRange(new object[] {
+            resources.GetString("CBM270Mode.Items"),
+            resources.GetString("CBM270Mode.Items1")});
+            resources.ApplyResources(this.CBM270Mode, "CBM270Mode");
+            this.CBM270Mode.Name = "CBM270Mode";
+            // 
+            // ReceiveError
+            // 
+            this.ReceiveError.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ReceiveError.FormattingEnabled = true;
+            this.ReceiveError.Items.AddRange(new object[] {
+            resources.GetString("ReceiveError.Items"),
+            resources.GetString("ReceiveError.Items1")});
+            resources.ApplyResources(this.ReceiveError, "ReceiveError");
+            this.ReceiveError.Name = "ReceiveError";
+            // 
+            // AckPosition
+            // 
+            this.AckPosition.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.AckPosition.FormattingEnabled = true;
+            this.AckPosition.Items.AddRange(new object[] {
+            resources.GetString("AckPosition.Items"),
+            resources.GetString("AckPosition.Items1"),
+            resources.GetString("AckPosition.Items2")});
+            resources.ApplyResources(this.AckPosition, "AckPosition");
+            this.AckPosition.Name = "AckPosition";
+            // 
+            // InputBufferFull
+            // 
+            this.InputBufferFull.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.InputBufferFull.FormattingEnabled = true;
+            this.InputBufferFull.Items.AddRange(new object[] {
+            resources.GetString("InputBufferFull.Items"),
+            resources.GetString("InputBufferFull.Items1"),
+            resources.GetString("InputBufferFull.Items2"),
+            resources.GetString("InputBufferFull.Items3")});
+            resources.ApplyResources(this.InputBufferFull, "InputBufferFull");
+            this.InputBufferFull.Name = "InputBufferFull";
+            // 
+            // Parallel31Pin
+            // 
+            this.Parallel31Pin.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.Parallel31Pin.FormattingEnabled = true;
+            this.Parallel31Pin.Items.AddRange(new object[] {
+            resources.GetString("Parallel31Pin.Items"),
+            resources.GetString("Parallel31Pin.Items1")});
+            resources.ApplyResources(this.Parallel31Pin, "Parallel31Pin");
+            this.Parallel31Pin.Name = "Parallel31Pin";
+            // 
+            // BaudRate
+            // 
+            this.BaudRate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.BaudRate.FormattingEnabled = true;
+            this.BaudRate.Items.AddRange(new object[] {
+            resources.GetString("BaudRate.Items"),
+            resources.GetString("BaudRate.Items1"),
+            resources.GetString("BaudRate.Items2"),
+            resources.GetString("BaudRate.Items3"),
+            resources.GetString("BaudRate.Items4")});
+            resources.ApplyResources(this.BaudRate, "BaudRate");
+            this.BaudRate.Name = "BaudRate";
+            // 
+            // Patiry
+            // 
+            this.Patiry.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.Patiry.FormattingEnabled = true;
+            this.Patiry.Items.AddRange(new object[] {
+            resources.GetString("Patiry.Items"),
+            resources.GetString("Patiry.Items1"),
+            resources.GetString("Patiry.Items2")});
+            resources.ApplyResources(this.Patiry, "Patiry");
+            this.Patiry.Name = "Patiry";
+            // 
+            // FlowControl
+            // 
+            this.FlowControl.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.FlowControl.FormattingEnabled = true;
+            this.FlowControl.Items.AddRange(new object[] {
+            resources.GetString("FlowControl.Items"),
+            resources.GetString("FlowControl.Items1")});
+            resources.ApplyResources(this.FlowControl, "FlowControl");
+            this.FlowControl.Name = "FlowControl";
+            // 
+            // DataLength
+            // 
+            this.DataLength.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.DataLength.FormattingEnabled = true;
+            this.DataLength.Items.AddRange(new object[] {
+            resources.GetString("DataLength.Items"),
+            resources.GetString("DataLength.Items1")});
+            resources.ApplyResources(this.DataLength, "DataLength");
+            this.DataLength.Name = "DataLength";
+            // 
+            // DSRSignal
+            // 
+            this.DSRSignal.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.DSRSignal.FormattingEnabled = true;
+            this.DSRSignal.Items.AddRange(new object[] {
+            resources.GetString("DSRSignal.Items"),
+            resources.GetString("DSRSignal.Items1")});
+            resources.ApplyResources(this.DSRSignal, "DSRSignal");
+            this.DSRSignal.Name = "DSRSignal";
+            // 
+            // PowerONInfo
+            // 
+            this.PowerONInfo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.PowerONInfo.FormattingEnabled = true;
+            this.PowerONInfo.Items.AddRange(new object[] {
+            resources.GetString("PowerONInfo.Items"),
+            resources.GetString("PowerONInfo.Items1")});
+            resources.ApplyResources(this.PowerONInfo, "PowerONInfo");
+            this.PowerONInfo.Name = "PowerONInfo";
+            // 
+            // BufferSize
+            // 
+            this.BufferSize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.BufferSize.FormattingEnabled = true;
+            this.BufferSize.Items.AddRange(new object[] {
+            resources.GetString("BufferSize.Items"),
+            resources.GetString("BufferSize.Items1")});
+            resources.ApplyResources(this.BufferSize, "BufferSize");
+            this.BufferSize.Name = "BufferSize";
+            // 
+            // BusyCondition
+            // 
+            this.BusyCondition.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.BusyCondition.FormattingEnabled = true;
+            this.BusyCondition.Items.AddRange(new object[] {
+            resources.GetString("BusyCondition.Items"),
+            resources.GetString("BusyCondition.Items1")});
+            resources.ApplyResources(this.BusyCondition, "BusyCondition");
+            this.BusyCondition.Name = "BusyCondition";
+            // 
+            // ResumeaftPE
+            // 
+            this.ResumeaftPE.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ResumeaftPE.FormattingEnabled = true;
+            this.ResumeaftPE.Items.AddRange(new object[] {
+            resources.GetString("ResumeaftPE.Items"),
+            resources.GetString("ResumeaftPE.Items1")});
+            resources.ApplyResources(this.ResumeaftPE, "ResumeaftPE");
+            this.ResumeaftPE.Name = "ResumeaftPE";
+            // 
+            // PNESensor
+            // 
+            this.PNESensor.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.PNESensor.FormattingEnabled = true;
+            this.PNESensor.Items.AddRange(new object[] {
+            resources.GetString("PNESensor.Items"),
+            resources.GetString("PNESensor.Items1")});
+            resources.ApplyResources(this.PNESensor, "PNESensor");
+            this.PNESensor.Name = "PNESensor";
+            // 
+            // CoverOpen
+            // 
+            this.CoverOpen.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CoverOpen.FormattingEnabled = true;
+            this.CoverOpen.Items.AddRange(new object[] {
+            resources.GetString("CoverOpen.Items"),
+            resources.GetString("CoverOpen.Items1")});
+            resources.ApplyResources(this.CoverOpen, "CoverOpen");
+            this.CoverOpen.Name = "CoverOpen";
+            // 
+            // button_send
+            // 
+            resources.ApplyResources(this.button_send, "button_send");
+            this.button_send.Name = "button_send";
+            this.button_send.UseVisualStyleBackColor = true;
+            this.button_send.Click += new System.EventHandler(this.button_send_Click);
+            // 
+            // button_default
+            // 
+            resources.ApplyResources(this.button_default, "button_default");
+            this.button_default.Name = "button_default";
+            this.button_default.UseVisualStyleBackColor = true;
+            this.button_default.Click += new System.EventHandler(this.button_default_Click);
+            // 
+            // button_recv
+            // 
+            resources.ApplyResources(this.button_recv, "button_recv");
+            this.button_recv.Name = "button_recv";
+            this.button_recv.UseVisualStyleBackColor = true;
+            this.button_recv.Click += new System.EventHandler(this.button_recv_Click);
+            // 
+            // tabControl1
+            // 
+            this.tabControl1.Controls.Add(this.tabPage_print);
+            this.tabControl1.Controls.Add(this.tabPage_InterFace);
+            this.tabControl1.Controls.Add(this.tabPage1);
+            resources.ApplyResources(this.tabControl1, "tabControl1");
+            this.tabControl1.Name = "tabControl1";
+            this.tabControl1.SelectedIndex = 0;
+            // 
+            // tabPage_print
+            // 
+            this.tabPage_print.Controls.Add(this.groupBox1);
+            this.tabPage_print.Controls.Add(this.groupBox2);
+            this.tabPage_print.Controls.Add(this.groupBox3);
+            resources.ApplyResources(this.tabPage_print, "tabPage_print");
+            this.tabPage_print.Name = "tabPage_print";
+            this.tabPage_print.UseVisualStyleBackColor = true;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.PrintDensity);
+            this.groupBox1.Controls.Add(this.label2);
+            this.groupBox1.Controls.Add(this.PrintSpeed);
+            this.groupBox1.Controls.Add(this.label3);
+            resources.ApplyResources(this.groupBox1, "groupBox1");
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.TabStop = false;
+            // 
+            // label2
+            // 
+            resources.ApplyResources(this.label2, "label2");
+            this.label2.Name = "label2";
+            // 
+            // label3
+            // 
+            resources.ApplyResources(this.label3, "label3");
+            this.label3.Name = "label3";
+            // 
+            // groupBox2
+            // 
+            this.groupBox2.Controls.Add(this.KindOfPaper);
+            this.groupBox2.Controls.Add(this.label4);
+            resources.ApplyResources(this.groupBox2, "groupBox2");
+            this.groupBox2.Name = "groupBox2";
+            this.groupBox2.TabStop = false;
+            // 
+            // label4
+            // 
+            resources.ApplyResources(this.label4, "label4");
+            this.label4.Name = "label4";
+            // 
+            // groupBox3
+            // 
+            this.groupBox3.Controls.Add(this.CRmode);
+            this.groupBox3.Controls.Add(this.label5);
+            this.groupBox3.Controls.Add(this.SpoolPrint);
+            this.groupBox3.Controls.Add(this.label6);
+            this.groupBox3.Controls.Add(this.FullColPrint);
+            this.groupBox3.Controls.Add(this.label7);
+            this.groupBox3.Controls.Add(this.CBM270Mode);
+            this.groupBox3.Controls.Add(this.label8);
+            resources.ApplyResources(this.groupBox3, "groupBox3");
+            this.groupBox3.Name = "groupBox3";
+            this.groupBox3.TabStop = false;
+            // 
+            // label5
+            // 
+            resources.ApplyResources(this.label5, "label5");
+            this.label5.Name = "label5";
+            // 
+            // label6
+            // 
+            resources.ApplyResources(this.label6, "label6");
+            this.label6.Name = "label6";
+            // 
+            // label7
+            // 
+            resources.ApplyResources(this.label7, "label7");
+            this.label7.Name = "label7";
+            // 
+            // label8
+            // 
+            resources.ApplyResources(this.label8, "label8");
+            this.label8.Name = "label8";
+            // 
+            // tabPage_InterFace
+            // 
+            this.tabPage_InterFace.Controls.Add(this.groupBox4);
+            this.tabPage_InterFace.Controls.Add(this.groupBox5);
+            resources.ApplyResources(this.tabPage_InterFace, "tabPage_InterFace");
+            this.tabPage_InterFace.Name = "tabPage_InterFace";
+            this.tabPage_InterFace.UseVisualStyleBackColor = true;
+            // 
+            // groupBox4
+            // 
+            this.groupBox4.Controls.Add(this.ReceiveError);
+            this.groupBox4.Controls.Add(this.label9);
+            this.groupBox4.Controls.Add(this.AckPosition);
+            this.groupBox4.Controls.Add(this.label10);
+            this.groupBox4.Controls.Add(this.InputBufferFull);
+            this.groupBox4.Controls.Add(this.label11);
+            this.groupBox4.Controls.Add(this.Parallel31Pin);
+            this.groupBox4.Controls.Add(this.label12);
+            resources.ApplyResources(this.groupBox4, "groupBox4");
+            this.groupBox4.Name = "groupBox4";
+            this.groupBox4.TabStop = false;
+            // 
+            // label9
+            // 
+            resources.ApplyResources(this.label9, "label9");
+            this.label9.Name = "label9";
+            // 
+            // label10
+            // 
+            resources.ApplyResources(this.label10, "label10");
+            this.label10.Name = "label10";
+            // 
+            // label11
+            // 
+            resources.ApplyResources(this.label11, "label11");
+            this.label11.Name = "label11";
+            // 
+            // label12
+            // 
+            resources.ApplyResources(this.label12, "label12");
+            this.label12.Name = "label12";
+            // 
+            // groupBox5
+            // 
+            this.groupBox5.Controls.Add(this.BaudRate);
+            this.groupBox5.Controls.Add(this.label13);
+            this.groupBox5.Controls.Add(this.Patiry);
+            this.groupBox5.Controls.Add(this.label14);
+            this.groupBox5.Controls.Add(this.FlowControl);
+            this.groupBox5.Controls.Add(this.label15);
+            this.groupBox5.Controls.Add(this.DataLength);
+            this.groupBox5.Controls.Add(this.label16);
+            this.groupBox5.Controls.Add(this.DSRSignal);
+            this.groupBox5.Controls.Add(this.label17);
+            resources.ApplyResources(this.groupBox5, "groupBox5");
+            this.groupBox5.Name = "groupBox5";
+            this.groupBox5.TabStop = false;
+            // 
+            // label13
+            // 
+            resources.ApplyResources(this.label13, "label13");
+            this.label13.Name = "label13";
+            // 
+            // label14
+            // 
+            resources.ApplyResources(this.label14, "label14");
+            this.label14.Name = "label14";
+            // 
+            // label15
+            // 
+            resources.ApplyResources(this.label15, "label15");
+            this.label15.Name = "label15";
+            // 
+            // label16
+            // 
+            resources.ApplyResources(this.label16, "label16");
+            this.label16.Name = "label16";
+            // 
+            // label17
+            // 
+            resources.ApplyResources(this.label17, "label17");
+            this.label17.Name = "label17";
+            // 
+            // tabPage1
+            // 
+            this.tabPage1.Controls.Add(this.groupBox8);
+            resources.ApplyResources(this.tabPage1, "tabPage1");
+            this.tabPage1.Name = "tabPage1";
+            this.tabPage1.UseVisualStyleBackColor = true;
+            // 
+            // groupBox8
+            // 
+            this.groupBox8.Controls.Add(this.PowerONInfo);
+            this.groupBox8.Controls.Add(this.label18);
+            this.groupBox8.Controls.Add(this.BufferSize);
+            this.groupBox8.Controls.Add(this.label19);
+            this.groupBox8.Controls.Add(this.BusyCondition);
+            this.groupBox8.Controls.Add(this.label20);
+            this.groupBox8.Controls.Add(this.ResumeaftPE);
+            this.groupBox8.Controls.Add(this.label21);
+            this.groupBox8.Controls.Add(this.PNESensor);
+            this.groupBox8.Controls.Add(this.label22);
+            this.groupBox8.Controls.Add(this.CoverOpen);
+            this.groupBox8.Controls.Add(this.label23);
+            resources.ApplyResources(this.groupBox8, "groupBox8");
+            this.groupBox8.Name = "groupBox8";
+            this.groupBox8.TabStop = false;
+            // 
+            // label18
+            // 
+            resources.ApplyResources(this.label18, "label18");
+            this.label18.Name = "label18";
+            // 
+            // label19
+            // 
+            resources.ApplyResources(this.label19, "label19");
+            this.label19.Name = "label19";
+            // 
+            // label20
+            // 
+            resources.ApplyResources(this.label20, "label20");
+            this.label20.Name = "label20";
+            // 
+            // label21
+            // 
+            resources.ApplyResources(this.label21, "label21");
+            this.label21.Name = "label21";
+            // 
+            // label22
+            // 
+            resources.ApplyResources(this.label22, "label22");
+            this.label22.Name = "label22";
+            // 
+            // label23
+            // 
+            resources.ApplyResources(this.label23, "label23");
+            this.label23.Name = "label23";
+            // 
+            // label1
+            // 
+            resources.ApplyResources(this.label1, "label1");
+            this.label1.Name = "label1";
+            // 
+            // Set_CT_S280
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.button_send);
+            this.Controls.Add(this.button_default);
+            this.Controls.Add(this.button_recv);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.label0);
+            this.Name = "Set_CT_S280";
+            this.tabControl1.ResumeLayout(false);
+            this.tabPage_print.ResumeLayout(false);
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupBox2.ResumeLayout(false);
+            this.groupBox2.PerformLayout();
+            this.groupBox3.ResumeLayout(false);
+            this.groupBox3.PerformLayout();
+            this.tabPage_InterFace.ResumeLayout(false);
+            this.groupBox4.ResumeLayout(false);
+            this.groupBox4.PerformLayout();
+            this.groupBox5.ResumeLayout(false);
+            this.groupBox5.PerformLayout();
+            this.tabPage1.ResumeLayout(false);
+            this.groupBox8.ResumeLayout(false);
+            this.groupBox8.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        public Set_CT_S280()
+        {
+            InitializeComponent();
+
+            ct_s280.SetDefault();
+            UpdateInfo();
+        }
+
         public void InitData(PrinterControl Ctrl)
         {
             PrnCtrl = Ctrl;
+        }
+
+        void UpdateInfo()
+        {
+            // Set Control Informatin
+            PowerONInfo.SelectedIndex        = ct_s280.msw1.PowerONInfo;
+            BufferSize.SelectedIndex         = ct_s280.msw1.BufferSize;
+            BusyCondition.SelectedIndex      = ct_s280.msw1.BusyCondition;
+            ReceiveError.SelectedIndex       = ct_s280.msw1.ReceiveError;
+            CRmode.SelectedIndex             = ct_s280.msw1.CRmode;
+            DSRSignal.SelectedIndex          = ct_s280.msw1.DSRSignal;
+
+            SpoolPrint.SelectedIndex         = ct_s280.msw2.SpoolPrint;
+            FullColPrint.SelectedIndex       = ct_s280.msw2.FullColPrint;
+            ResumeaftPE.SelectedIndex        = ct_s280.msw2.ResumeaftPE;
+            PNESensor.SelectedIndex          = ct_s280.msw2.PNESensor;
+
+            Parallel31Pin.SelectedIndex      = ct_s280.msw3.Parallel31Pin;
+            CBM270Mode.SelectedIndex         = ct_s280.msw3.CBM270Mode;
+            CoverOpen.SelectedIndex          = ct_s280.msw3.CoverOpen;
+
+            PrintDensity.SelectedIndex       = ct_s280.PrintDensity;
+            PrintSpeed.SelectedIndex         = ct_s280.PrintSpeed;
+            KindOfPaper.SelectedIndex        = ct_s280.KindOfPaper;
+            AckPosition.SelectedIndex        = ct_s280.AckPosition;
+            InputBufferFull.SelectedIndex    = ct_s280.InputBufferFull;
+            BaudRate.SelectedIndex           = ct_s280.BaudRate;
+            Patiry.SelectedIndex             = ct_s280.Patiry;
+            FlowControl.SelectedIndex        = ct_s280.FlowControl;
+            DataLength.SelectedIndex         = ct_s280.DataLength;
+        }
+
+        void UpdateData()
+        {
+            ct_s280.msw1.PowerONInfo         = PowerONInfo.SelectedIndex;
+            ct_s280.msw1.BufferSize          = BufferSize.SelectedIndex;
+            ct_s280.msw1.BusyCondition       = BusyCondition.SelectedIndex;
+            ct_s280.msw1.ReceiveError        = ReceiveError.SelectedIndex;
+            ct_s280.msw1.CRmode              = CRmode.SelectedIndex;
+            ct_s280.msw1.DSRSignal           = DSRSignal.SelectedIndex;
+
+            ct_s280.msw2.SpoolPrint          = SpoolPrint.SelectedIndex;
+            ct_s280.msw2.FullColPrint        = FullColPrint.SelectedIndex;
+            ct_s280.msw2.ResumeaftPE         = ResumeaftPE.SelectedIndex;
+            ct_s280.msw2.PNESensor           = PNESensor.SelectedIndex;
+
+            ct_s280.msw3.Parallel31Pin       = Parallel31Pin.SelectedIndex;
+            ct_s280.msw3.CBM270Mode          = CBM270Mode.SelectedIndex;
+            ct_s280.msw3.CoverOpen           = CoverOpen.SelectedIndex;
+
+            ct_s280.PrintDensity             = PrintDensity.SelectedIndex;
+            ct_s280.PrintSpeed               = PrintSpeed.SelectedIndex;
+            ct_s280.KindOfPaper              = KindOfPaper.SelectedIndex;
+            ct_s280.AckPosition              = AckPosition.SelectedIndex;
+            ct_s280.InputBufferFull          = InputBufferFull.SelectedIndex;
+            ct_s280.BaudRate                 = BaudRate.SelectedIndex;
+            ct_s280.Patiry                   = Patiry.SelectedIndex;
+            ct_s280.FlowControl              = FlowControl.SelectedIndex;
+            ct_s280.DataLength               = DataLength.SelectedIndex;
+        }
+
+        void button_recv_Click(object sender, EventArgs e)
+        {
+            PrnCtrl.WaitCursorControl.WaitCursorSet(true);
+            if( PrnCtrl.Open(true) )
+            {
+                bool bRes = ct_s280.ReadPrinterData(PrnCtrl);
+                PrnCtrl.Close();
+                if( bRes )UpdateInfo();
+                else
+                {
+                    MessageBox.Show(CPPUTIL.Properties.Resources.Failure_Read);
+                    UpdateData();
+                }
+            }
+            PrnCtrl.WaitCursorControl.WaitCursorSet(false);
+        }
+
+        void button_default_Click(object sender, EventArgs e)
+        {
+            ct_s280.SetDefault();
+            UpdateInfo();
+        }
+
+        void button_send_Click(object sender, EventArgs e)
+        {
+            UpdateData();
+            PrnCtrl.WaitCursorControl.WaitCursorSet(true);
+            if( PrnCtrl.Open(true) )
+            {
+                bool bRes = ct_s280.WritePrinterData(PrnCtrl);
+                PrnCtrl.Close();
+                if( !bRes )
+                    MessageBox.Show(CPPUTIL.Properties.Resources.Failure_Write);
+            }
+            PrnCtrl.WaitCursorControl.WaitCursorSet(false);
         }
     }
 }
