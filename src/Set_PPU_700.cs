@@ -1,14 +1,4 @@
-// PLACEHOLDER until its issue writes the real page.
-using System.Windows.Forms;
-
 namespace CPPUTIL
 {
-    public class Set_PPU_700 : UserControl
-    {
-        public PrinterControl PrnCtrl;
-        public void InitData(PrinterControl Ctrl)
-        {
-            PrnCtrl = Ctrl;
-        }
-    }
+    public class Set_PPU_700 : Set_None {}
 }
