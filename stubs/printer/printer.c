@@ -426,7 +426,7 @@ static size_t fs_q(const unsigned char *b, size_t n)
 	return off;
 }
 
-/* --- GS g: maintenance counters --- */
+/* --- GS g 0 / GS g 2 (1D 67 30 / 1D 67 32): reset / report a maintenance counter --- */
 
 static void gs_g(struct port *p, int fn, int n)
 {
@@ -436,10 +436,10 @@ static void gs_g(struct port *p, int fn, int n)
 
 	if (!c)
 		return;
-	if (fn == 0 && (n == 20 || n == 21)) {
+	if (fn == '0' && (n == 20 || n == 21)) {
 		*c = 0;
 		dirty = 1;
-	} else if (fn == 2) {
+	} else if (fn == '2') {
 		int k = sprintf(r, "\x5f%lu", *c);
 		reply(p, r, k + 1);
 	}
