@@ -30,8 +30,9 @@ public sealed class StandIn : IDisposable
         process = Process.Start(new ProcessStartInfo(Path.Combine(RepoRoot(), "bin", "cpputil-printer"),
             string.Format("--ports \"{0}\" --paper \"{1}\" --state \"{2}\" --id {3} --name \"{4}\"",
                 Folder, PaperFile, Path.Combine(Folder, "state"), id, name)) { UseShellExecute = false });
-        for (int i = 0; i < 50 && !File.Exists(Path.Combine(Folder, "COM1")); i++)
-            Thread.Sleep(100);
+        foreach (string port in new[] { "COM1", "USB001", "LPT1" })
+            for (int i = 0; i < 50 && !File.Exists(Path.Combine(Folder, port)); i++)
+                Thread.Sleep(100);
     }
 
     public string Paper()
