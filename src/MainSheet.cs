@@ -62,9 +62,8 @@ namespace CPPUTIL
             {   // key値がなかった時は、OpenSubKey()がnullを返す
                 String PrinterName = (String)rkey.GetValue("PrinterName", "CT-S280");     // キーの値取得
                 String DeviceName = (String)rkey.GetValue("PortName", "COM1");
-                // Windows treats registry value names case-insensitively, so this reads the
-                // "Porttype" value written on close. That value is stored as an int and unboxes
-                // into the enum.
+                // The "PortType" value written on close is stored as an int and unboxes into the
+                // enum.
                 PortType Porttype = (PortType)rkey.GetValue("PortType", PortType.COM);
                 // A saved LPT port cannot be used on this OS, so the selection falls back to COM1.
                 if(Porttype == PortType.LPT && !bLPTenable)
@@ -260,7 +259,7 @@ namespace CPPUTIL
                 RegistryKey rkey = Registry.CurrentUser.CreateSubKey(PrinterControl.subKey);
                 rkey.SetValue("PrinterName", PrnCtrl.PrinterName);
                 rkey.SetValue("PortName", PrnCtrl.PortName);
-                rkey.SetValue("Porttype", (int)PrnCtrl.porttype);
+                rkey.SetValue("PortType", (int)PrnCtrl.porttype);
             }
             else
             {

@@ -831,7 +831,7 @@ namespace CPPUTIL
 		//待機カーソル制御
 		public WaitCursorControl WaitCursorControl = new WaitCursorControl();
 		//プリンタの機種
-		private PrinterList[] List;
+		public PrinterList[] List;
 		//ポートを切り替えたプリンタ名と元のポート名
 		private string ChangePrintertName = "";
 		private string OriginalPortName = "";
