@@ -52,7 +52,8 @@ namespace CPPUTIL
             COM.Checked = (PortTypeSel == PortType.COM);
             LPT.Checked = (PortTypeSel == PortType.LPT);
             USB.Checked = (PortTypeSel == PortType.USB);
-            // Windows lists "COM1:" and "LPT1:" with a colon, "USB001" without; the port name is used without it.
+            // Windows lists "COM1:" and "LPT1:" with a colon, "USB001" without; the port name is
+            // used without it.
             PortList.Items.Clear();
             foreach (string Port in PrinterControl.EnumPorts())
             {
