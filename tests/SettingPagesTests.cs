@@ -55,9 +55,38 @@ public class SettingPagesTests
             Assert.True(Values(type, c.Name) == c.Items.Count, c.Name);
             c.SelectedIndex = c.Items.Count - 1;
         }
-        type.GetMethod("button_default_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(page, new object[] { null, EventArgs.Empty });
+        Click(page, "button_default_Click");
         Assert.Equal(defaults, combos.Select(c => c.SelectedIndex).ToArray());
+    }
+
+    static void Click(Control page, string handler)
+    {
+        page.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(page, new object[] { null, EventArgs.Empty });
+    }
+
+    [Fact]
+    public void CT_S2000PageSendsTheScreenWithNVAndReadsItBack()
+    {
+        using (new StandIn(0x51))
+        {
+            PrinterControl p = new PrinterControl();
+            p.SelectPrinter("CT-S2000", "COM1", PortType.COM);
+            Set_CT_S2000 sent = new Set_CT_S2000();
+            sent.InitData(p);
+            Field<CheckBox>(sent, "SendNV").Checked = true;
+            Field<ComboBox>(sent, "NvMemorySize").SelectedIndex = 1;
+            Field<ComboBox>(sent, "PrintDensity").SelectedIndex = 3;
+            Field<ComboBox>(sent, "BufferSize").SelectedIndex = 1;
+            Field<ComboBox>(sent, "InputBufferFull").SelectedIndex = 2;
+            Click(sent, "button_send_Click");
+
+            Set_CT_S2000 read = new Set_CT_S2000();
+            read.InitData(p);
+            Click(read, "button_recv_Click");
+            Assert.Equal(new[] { 1, 3, 1, 2 }, new[] { "NvMemorySize", "PrintDensity", "BufferSize", "InputBufferFull" }
+                .Select(n => Field<ComboBox>(read, n).SelectedIndex).ToArray());
+        }
     }
 
     [Theory]
