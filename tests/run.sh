@@ -9,7 +9,7 @@ export LD_LIBRARY_PATH="$PWD/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 # the tests write the registry (~/.mono) and app data: they get a home of their own
 export HOME=$(mktemp -d)
-run() { mono "$runner" tests/bin/CPPUTIL.Tests.dll -parallel none -noshadow -xml tests/bin/results.xml; }
+run() { timeout 1500 mono "$runner" tests/bin/CPPUTIL.Tests.dll -parallel none -noshadow -xml tests/bin/results.xml; }
 set +e
 if [ -n "${DISPLAY:-}" ]; then run; else xvfb-run -a -s "-screen 0 1024x768x24" bash -c "$(declare -f run); runner=$runner; run"; fi
 rc=$?

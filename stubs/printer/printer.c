@@ -436,10 +436,10 @@ static void gs_g(struct port *p, int fn, int n)
 
 	if (!c)
 		return;
-	if (fn == 0 && (n == 20 || n == 21)) {
+	if (fn == '0' && (n == 20 || n == 21)) {
 		*c = 0;
 		dirty = 1;
-	} else if (fn == 2) {
+	} else if (fn == '2') {
 		int k = sprintf(r, "\x5f%lu", *c);
 		reply(p, r, k + 1);
 	}
