@@ -270,9 +270,9 @@ BOOL ClearCommError(HANDLE h, DWORD *errors, COMSTAT *stat)
 BOOL PurgeComm(HANDLE h, DWORD flags)
 {
     int fd = ((PORT *)h)->fd;
-    int rx = flags & 0xA, tx = flags & 0x5;
+    int rx = flags & 0xA;
 
-    if (!rx && !tx)
-        return 1;
-    return tcflush(fd, rx && tx ? TCIOFLUSH : rx ? TCIFLUSH : TCOFLUSH) == 0;
+    /* Bytes written to a pty wait for the printer to read them, where a real port would have sent
+       them already: only the input side is flushed. */
+    return !rx || tcflush(fd, TCIFLUSH) == 0;
 }
