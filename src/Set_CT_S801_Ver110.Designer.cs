@@ -63,6 +63,13 @@ namespace CPPUTIL
             this.PowerONInfo = new System.Windows.Forms.ComboBox();
             this.label22 = new System.Windows.Forms.Label();
             this.AutoLength = new System.Windows.Forms.ComboBox();
+            this.tabPage_NvMemory = new System.Windows.Forms.TabPage();
+            this.SendNV = new System.Windows.Forms.CheckBox();
+            this.NvGorupBox = new System.Windows.Forms.GroupBox();
+            this.NvMemorySize = new System.Windows.Forms.ComboBox();
+            this.NvMemorySizeLabel = new System.Windows.Forms.Label();
+            this.NvGraphicsMemorySize = new System.Windows.Forms.ComboBox();
+            this.NvGraphicsMemorySizeLabel = new System.Windows.Forms.Label();
             this.tabPage_hardware = new System.Windows.Forms.TabPage();
             this.groupBox8 = new System.Windows.Forms.GroupBox();
             this.label30 = new System.Windows.Forms.Label();
@@ -118,6 +125,8 @@ namespace CPPUTIL
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.tabPage_cutter.SuspendLayout();
             this.groupBox6.SuspendLayout();
+            this.tabPage_NvMemory.SuspendLayout();
+            this.NvGorupBox.SuspendLayout();
             this.tabPage_hardware.SuspendLayout();
             this.groupBox8.SuspendLayout();
             this.groupBox2.SuspendLayout();
@@ -405,6 +414,70 @@ namespace CPPUTIL
             this.AutoLength.Name = "AutoLength";
             this.toolTip1.SetToolTip(this.AutoLength, resources.GetString("AutoLength.ToolTip"));
             // 
+            // tabPage_NvMemory
+            // 
+            this.tabPage_NvMemory.Controls.Add(this.SendNV);
+            this.tabPage_NvMemory.Controls.Add(this.NvGorupBox);
+            resources.ApplyResources(this.tabPage_NvMemory, "tabPage_NvMemory");
+            this.tabPage_NvMemory.Name = "tabPage_NvMemory";
+            this.tabPage_NvMemory.UseVisualStyleBackColor = true;
+            // 
+            // SendNV
+            // 
+            resources.ApplyResources(this.SendNV, "SendNV");
+            this.SendNV.Name = "SendNV";
+            this.SendNV.UseVisualStyleBackColor = true;
+            this.SendNV.CheckedChanged += new System.EventHandler(this.SendNV_CheckedChanged);
+            // 
+            // NvGorupBox
+            // 
+            this.NvGorupBox.Controls.Add(this.NvMemorySize);
+            this.NvGorupBox.Controls.Add(this.NvMemorySizeLabel);
+            this.NvGorupBox.Controls.Add(this.NvGraphicsMemorySizeLabel);
+            this.NvGorupBox.Controls.Add(this.NvGraphicsMemorySize);
+            resources.ApplyResources(this.NvGorupBox, "NvGorupBox");
+            this.NvGorupBox.Name = "NvGorupBox";
+            this.NvGorupBox.TabStop = false;
+            // 
+            // NvMemorySize
+            // 
+            this.NvMemorySize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.NvMemorySize.FormattingEnabled = true;
+            this.NvMemorySize.Items.AddRange(new object[] {
+            resources.GetString("NvMemorySize.Items"),
+            resources.GetString("NvMemorySize.Items1"),
+            resources.GetString("NvMemorySize.Items2"),
+            resources.GetString("NvMemorySize.Items3")});
+            resources.ApplyResources(this.NvMemorySize, "NvMemorySize");
+            this.NvMemorySize.Name = "NvMemorySize";
+            this.toolTip1.SetToolTip(this.NvMemorySize, resources.GetString("NvMemorySize.ToolTip"));
+            // 
+            // NvMemorySizeLabel
+            // 
+            resources.ApplyResources(this.NvMemorySizeLabel, "NvMemorySizeLabel");
+            this.NvMemorySizeLabel.Name = "NvMemorySizeLabel";
+            // 
+            // NvGraphicsMemorySizeLabel
+            // 
+            resources.ApplyResources(this.NvGraphicsMemorySizeLabel, "NvGraphicsMemorySizeLabel");
+            this.NvGraphicsMemorySizeLabel.Name = "NvGraphicsMemorySizeLabel";
+            // 
+            // NvGraphicsMemorySize
+            // 
+            this.NvGraphicsMemorySize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.NvGraphicsMemorySize.FormattingEnabled = true;
+            this.NvGraphicsMemorySize.Items.AddRange(new object[] {
+            resources.GetString("NvGraphicsMemorySize.Items"),
+            resources.GetString("NvGraphicsMemorySize.Items1"),
+            resources.GetString("NvGraphicsMemorySize.Items2"),
+            resources.GetString("NvGraphicsMemorySize.Items3"),
+            resources.GetString("NvGraphicsMemorySize.Items4"),
+            resources.GetString("NvGraphicsMemorySize.Items5"),
+            resources.GetString("NvGraphicsMemorySize.Items6")});
+            resources.ApplyResources(this.NvGraphicsMemorySize, "NvGraphicsMemorySize");
+            this.NvGraphicsMemorySize.Name = "NvGraphicsMemorySize";
+            this.toolTip1.SetToolTip(this.NvGraphicsMemorySize, resources.GetString("NvGraphicsMemorySize.ToolTip"));
+            // 
             // tabPage_hardware
             // 
             this.tabPage_hardware.Controls.Add(this.groupBox8);
@@ -611,6 +684,7 @@ namespace CPPUTIL
             this.tabControl1.Controls.Add(this.tabPage_print);
             this.tabControl1.Controls.Add(this.tabPage_InterFace);
             this.tabControl1.Controls.Add(this.tabPage_cutter);
+            this.tabControl1.Controls.Add(this.tabPage_NvMemory);
             this.tabControl1.Controls.Add(this.tabPage_hardware);
             resources.ApplyResources(this.tabControl1, "tabControl1");
             this.tabControl1.Name = "tabControl1";
@@ -914,6 +988,10 @@ namespace CPPUTIL
             this.tabPage_cutter.ResumeLayout(false);
             this.groupBox6.ResumeLayout(false);
             this.groupBox6.PerformLayout();
+            this.tabPage_NvMemory.ResumeLayout(false);
+            this.tabPage_NvMemory.PerformLayout();
+            this.NvGorupBox.ResumeLayout(false);
+            this.NvGorupBox.PerformLayout();
             this.tabPage_hardware.ResumeLayout(false);
             this.groupBox8.ResumeLayout(false);
             this.groupBox8.PerformLayout();
@@ -971,6 +1049,13 @@ namespace CPPUTIL
         private System.Windows.Forms.ComboBox PowerONInfo;
         private System.Windows.Forms.Label label22;
         private System.Windows.Forms.ComboBox AutoLength;
+        private System.Windows.Forms.TabPage tabPage_NvMemory;
+        private System.Windows.Forms.CheckBox SendNV;
+        private System.Windows.Forms.GroupBox NvGorupBox;
+        private System.Windows.Forms.ComboBox NvMemorySize;
+        private System.Windows.Forms.Label NvMemorySizeLabel;
+        private System.Windows.Forms.ComboBox NvGraphicsMemorySize;
+        private System.Windows.Forms.Label NvGraphicsMemorySizeLabel;
         private System.Windows.Forms.TabPage tabPage_hardware;
         private System.Windows.Forms.GroupBox groupBox8;
         private System.Windows.Forms.Label label30;

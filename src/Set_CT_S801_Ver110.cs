@@ -64,6 +64,24 @@ namespace CPPUTIL
             // it must stay within 0 to 3. A position the user picked on screen but has not written
             // is replaced by ct_s801's value.
             InputBufferFull.SelectedIndex = ct_s801.InputBufferFull;
+
+            // ビットマップメモリ
+            if ( SendNV.Checked )
+            {
+                NvGorupBox.Enabled = true;
+                NvMemorySizeLabel.Enabled = true;
+                NvMemorySize.Enabled = true;
+                NvGraphicsMemorySizeLabel.Enabled = true;
+                NvGraphicsMemorySize.Enabled = true;
+            }
+            else
+            {
+                NvGorupBox.Enabled = false;
+                NvMemorySizeLabel.Enabled = false;
+                NvMemorySize.Enabled = false;
+                NvGraphicsMemorySizeLabel.Enabled = false;
+                NvGraphicsMemorySize.Enabled = false;
+            }
         }
 
         /// <summary>
@@ -103,6 +121,8 @@ namespace CPPUTIL
             LinePitch.SelectedIndex = ct_s801.msw5.LinePitch;                       // スイッチ５３（行ピッチ・文字ピッチ）
             USBMode.SelectedIndex = ct_s801.msw5.USBMode;                           // スイッチ５４（USBモード）
 
+            NvMemorySize.SelectedIndex = ct_s801.NvMemorySize;                      // 不揮発ビットメモリのエリア番号
+            NvGraphicsMemorySize.SelectedIndex = ct_s801.NvGraphicsMemorySize;      // 不揮発ビットイメージエリア番号
             PrintDensity.SelectedIndex = ct_s801.PrintDensity;                      // 印字濃度
             PrintSpeed.SelectedIndex = ct_s801.PrintSpeed;                          // 印字速度
             KindOfPaper.SelectedIndex = ct_s801.KindOfPaper;                        // 用紙種別
@@ -152,6 +172,10 @@ namespace CPPUTIL
             ct_s801.msw5.LinePitch = LinePitch.SelectedIndex;                       // スイッチ５３（行ピッチ・文字ピッチ）
             ct_s801.msw5.USBMode = USBMode.SelectedIndex;                           // スイッチ５４（USBモード）
 
+            // The NV sizes are copied even when their controls are disabled. Only SendNV decides
+            // whether they are sent.
+            ct_s801.NvMemorySize = NvMemorySize.SelectedIndex;                      // 不揮発ビットメモリのエリア番号
+            ct_s801.NvGraphicsMemorySize = NvGraphicsMemorySize.SelectedIndex;      // 不揮発ビットイメージエリア番号
             ct_s801.PrintDensity = PrintDensity.SelectedIndex;                      // 印字濃度
             ct_s801.PrintSpeed = PrintSpeed.SelectedIndex;                          // 印字速度
             ct_s801.KindOfPaper = KindOfPaper.SelectedIndex;                        // 用紙種別
@@ -216,7 +240,7 @@ namespace CPPUTIL
             PrnCtrl.WaitCursorControl.WaitCursorSet( true );            // カーソルを砂時計にする
             if ( PrnCtrl.Open( true ) )
             {
-                bool rc = ct_s801.WritePrinterData( PrnCtrl, false );   // 書き込む
+                bool rc = ct_s801.WritePrinterData( PrnCtrl, SendNV.Checked );    // 書き込む
                 PrnCtrl.Close();
                 if ( rc == false )
                 {

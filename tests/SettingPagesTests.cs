@@ -89,6 +89,26 @@ public class SettingPagesTests
         }
     }
 
+    [Fact]
+    public void CT_S801PageSendsTheNVSizesWhenTicked()
+    {
+        using (new StandIn(93))
+        {
+            PrinterControl p = new PrinterControl();
+            p.SelectPrinter("CT-S801", "COM1", PortType.COM);
+            Set_CT_S801 page = new Set_CT_S801();
+            page.InitData(p);
+            Field<CheckBox>(page, "SendNV").Checked = true;
+            Field<ComboBox>(page, "NvMemorySize").SelectedIndex = 1;
+            Field<ComboBox>(page, "NvGraphicsMemorySize").SelectedIndex = 2;
+            Click(page, "button_send_Click");
+            Click(page, "button_default_Click");
+            Click(page, "button_recv_Click");
+            Assert.Equal(new[] { 1, 2 }, new[] { "NvMemorySize", "NvGraphicsMemorySize" }
+                .Select(n => Field<ComboBox>(page, n).SelectedIndex).ToArray());
+        }
+    }
+
     [Theory]
     [InlineData(typeof(Set_CT_S300))]
     [InlineData(typeof(Set_CT_S4000))]
