@@ -1,5 +1,5 @@
 /*
- * cpputil-printer: stands in for the printer itself, one CITIZEN receipt printer speaking ESC/POS,
+ * cpputil-printer: stands in for the printer itself, one receipt printer speaking ESC/POS,
  * reached over COM, USB and LPT at once. Each interface is a pty whose slave is linked as
  * <ports>/COM1, <ports>/USB001 and <ports>/LPT1 (the port libraries of stubs/ports open these).
  *
