@@ -24,7 +24,7 @@ namespace CPPUTIL
 		public void SetImage(LogoData Data)
 		{
 			Picture.Image = Data.MonoImage;
-			ClientSize = Picture.Size;
+			ClientSize = Data.MonoImage.Size;
 		}
 	}
 }
