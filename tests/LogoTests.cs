@@ -127,6 +127,19 @@ public class LogoTests
     }
 
     [Fact]
+    public void UpsideDownLogosAreRegisteredTurnedRound()
+    {
+        using (StandIn printer = new StandIn(0x51))
+        {
+            Logo page = Page("CT-S2000");
+            AddTicked(page, "AB");
+            Answering(() => Click(page, "UpsideDownRegistCode_Click"));
+            string[] turned = Looks(page).Reverse().Select(r => new string(r.Reverse().ToArray())).ToArray();
+            Assert.Contains("Logo Data Code=AB\n" + string.Join("\n", turned) + "\n", printer.Paper());
+        }
+    }
+
+    [Fact]
     public void NvLogosAreRegisteredAsTheyLook()
     {
         using (StandIn printer = new StandIn(0x35))
