@@ -700,8 +700,8 @@ namespace CPPUTIL
 								}
 								break;
 							case 4:
-								// 0x30  7bit 0x31 8bit 
-								if (AB == 0)
+								// 0x37  7bit 0x38 8bit 
+								if (AB == 7)
 								{
 									DataLength = 0;	// 7bit
 								}

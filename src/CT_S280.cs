@@ -345,7 +345,7 @@ namespace CPPUTIL
 						}
 						break;
 					case 4:
-						if (cpn == 0) {
+						if (cpn == 7) {
 							DataLength = 0;
 						} else {
 							DataLength = 1;

@@ -329,7 +329,7 @@ namespace CPPUTIL
                         break;
 
                     case 4:
-                        if (num4 == 0)
+                        if (num4 == 7)
                         {
                             this.DataLength = 0;
                         }
@@ -440,7 +440,7 @@ namespace CPPUTIL
             pos += 8;
             sourceArray[pos] = (byte) (0x30 + this.FlowControl);
             pos += 8;
-            // Data length is written as '7' for 0 and '8' for 1. The parser reads '0' as 0 and
+            // Data length is written as '7' for 0 and '8' for 1. The parser reads '7' as 0 and
             // anything else as 1.
             sourceArray[pos] = (byte) (0x37 + this.DataLength);
             pos += 8;

@@ -416,7 +416,7 @@ namespace CPPUTIL
                                 FlowControl = 0;
                             break;
                         case 4:				// Data Length setting
-                            if (data == 0)
+                            if (data == 7)
                                 DataLength = 0;
                             else
                                 DataLength = 1;

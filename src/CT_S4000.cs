@@ -646,9 +646,9 @@ namespace CPPUTIL
 			                    }
 			                    break;
 					        case 4:     // データ長
-			                    // Printer value 0 is stored as index 0, and anything else as index
+			                    // Printer value 7 is stored as index 0, and anything else as index
 			                    // 1. The write side sends '7' + index.
-			                    if (Data == 0)
+			                    if (Data == 7)
 			                    {
 			                        DataLength = 0;
 			                    }

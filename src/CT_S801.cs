@@ -501,7 +501,7 @@ namespace CPPUTIL
 							FlowControl = 0;
 						break;
 					case 0x04:
-						if ( val == 0 )
+						if ( val == 7 )
 							DataLength = 0;
 						else
 							DataLength = 1;

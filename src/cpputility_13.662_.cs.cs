@@ -374,9 +374,9 @@ namespace CPPUTIL
                             }
                             break;
                         case 0x04:
-                            // Raw 0 maps to 0 and any other value to 1. MakeDataSettingCmd writes
+                            // Raw 7 maps to 0 and any other value to 1. MakeDataSettingCmd writes
                             // these as '7' and '8'.
-                            if (para == 0x0000)
+                            if (para == 0x0007)
                             {
                                 DataLength = 0;
                             }

@@ -59,6 +59,7 @@ public class PrinterModelsTests
             sent.PaperWidth = 3;
             sent.VComFlowControl = 2;
             sent.BaudRate = 6;
+            sent.DataLength = 0;
             Assert.True(p.Open(true));
             Assert.True(sent.WritePrinterData(p, true));
             p.Close();
@@ -67,8 +68,8 @@ public class PrinterModelsTests
             Assert.True(p.Open(true));
             Assert.True(read.ReadPrinterData(p));
             p.Close();
-            Assert.Equal(new object[] { sent.msw5, sent.NvMemorySize, sent.NvGraphicsMemorySize, sent.PaperWidth, sent.VComFlowControl, sent.BaudRate },
-                new object[] { read.msw5, read.NvMemorySize, read.NvGraphicsMemorySize, read.PaperWidth, read.VComFlowControl, read.BaudRate });
+            Assert.Equal(new object[] { sent.msw5, sent.NvMemorySize, sent.NvGraphicsMemorySize, sent.PaperWidth, sent.VComFlowControl, sent.BaudRate, 0 },
+                new object[] { read.msw5, read.NvMemorySize, read.NvGraphicsMemorySize, read.PaperWidth, read.VComFlowControl, read.BaudRate, read.DataLength });
         }
     }
 
@@ -85,6 +86,7 @@ public class PrinterModelsTests
             sent.AckPosition = 2;
             sent.DmaControl = 1;
             sent.FlowControl = 1;
+            sent.DataLength = 0;
             Assert.True(p.Open(true));
             Assert.True(sent.WritePrinterData(p, true));
             p.Close();
@@ -93,8 +95,8 @@ public class PrinterModelsTests
             Assert.True(p.Open(true));
             Assert.True(read.ReadPrinterData(p));
             p.Close();
-            Assert.Equal(new object[] { sent.msw3, sent.NvMemorySize, sent.NvGraphicsMemorySize, sent.AckPosition, sent.DmaControl, sent.FlowControl },
-                new object[] { read.msw3, read.NvMemorySize, read.NvGraphicsMemorySize, read.AckPosition, read.DmaControl, read.FlowControl });
+            Assert.Equal(new object[] { sent.msw3, sent.NvMemorySize, sent.NvGraphicsMemorySize, sent.AckPosition, sent.DmaControl, sent.FlowControl, 0 },
+                new object[] { read.msw3, read.NvMemorySize, read.NvGraphicsMemorySize, read.AckPosition, read.DmaControl, read.FlowControl, read.DataLength });
         }
     }
 
@@ -115,6 +117,7 @@ public class PrinterModelsTests
             sent.NvGraphicsMemorySize = 5;
             sent.PaperWidth = 2;
             sent.InputBufferFull = 3;
+            sent.DataLength = 0;
             Assert.True(p.Open(true));
             Assert.True(sent.WritePrinterData(p, false));
             p.Close();
@@ -123,8 +126,8 @@ public class PrinterModelsTests
             Assert.True(p.Open(true));
             Assert.True(read.ReadPrinterData(p));
             p.Close();
-            Assert.Equal(new object[] { sent.msw4, 3, sent.PaperWidth, sent.InputBufferFull },
-                new object[] { read.msw4, read.NvGraphicsMemorySize, read.PaperWidth, read.InputBufferFull });
+            Assert.Equal(new object[] { sent.msw4, 3, sent.PaperWidth, sent.InputBufferFull, 0 },
+                new object[] { read.msw4, read.NvGraphicsMemorySize, read.PaperWidth, read.InputBufferFull, read.DataLength });
         }
     }
 
@@ -149,7 +152,7 @@ public class PrinterModelsTests
             Record(b, 0x21, "00010000");
         foreach (string r in new[] { "5\x1f" + "65533", "6\x1f" + "5", "97\x1f" + "4", "116\x1f" + "257", "201\x1f" + "2", "202\x1f" + "3" })
             Record(b, 0x27, r);
-        foreach (string r in new[] { "1\x1f" + "38400", "2\x1f" + "1", "3\x1f" + "1", "4\x1f" + "0" })
+        foreach (string r in new[] { "1\x1f" + "38400", "2\x1f" + "1", "3\x1f" + "1", "4\x1f" + "7" })
             Record(b, 0x33, r);
         return b;
     }

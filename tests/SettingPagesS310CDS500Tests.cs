@@ -94,7 +94,7 @@ public class SettingPagesS310CDS500Tests
         {
             b.AddRange(new byte[] { 0x37, 0x27 }); b.AddRange(Encoding.ASCII.GetBytes(r)); b.Add(0);
         }
-        foreach (string r in new[] { "1\x1f" + "38400", "2\x1f" + "1", "3\x1f" + "1", "4\x1f" + "0" })
+        foreach (string r in new[] { "1\x1f" + "38400", "2\x1f" + "1", "3\x1f" + "1", "4\x1f" + "7" })
         {
             b.AddRange(new byte[] { 0x37, 0x33 }); b.AddRange(Encoding.ASCII.GetBytes(r)); b.Add(0);
         }

@@ -264,15 +264,13 @@ static void gs_e(struct port *p, const unsigned char *d, size_t n)
 		serial[d[1]][n - 2] = 0;
 		dirty = 1;
 		break;
-	case 12: {	/* report serial setting a; the data length is reported as 0 (7 bits) / 1 (8 bits) */
+	case 12: {	/* report serial setting a as it was written; the data length as 7 or 8 */
 		const char *v;
 		if (n < 2)
 			break;
 		v = serial[d[1]];
 		if (!v[0])
 			v = d[1] == 1 ? "9600" : d[1] == 4 ? "8" : "0";
-		if (d[1] == 4)
-			v = v[0] == '7' ? "0" : "1";
 		k = sprintf((char *)r, "\x37\x33%d\x1f%s", d[1], v);
 		reply(p, r, k + 1);
 		break;
