@@ -46,6 +46,7 @@ namespace CPPUTIL
         private void SetControls()
         {
             //入力バッファ設定
+            int full = InputBufferFull.SelectedIndex;
             InputBufferFull.Items.Clear();
             if (BufferSize.SelectedIndex == (int)CT_S2000.BufferSize_Select.Small)
             {
@@ -61,10 +62,9 @@ namespace CPPUTIL
                 InputBufferFull.Items.Add("8/26");
                 InputBufferFull.Items.Add("8/36");
             }
-            // Both lists have four entries, so the index is kept when BufferSize flips. It is
-            // taken from the model, not from the old on-screen choice, so an unsent pick is
-            // replaced here.
-            InputBufferFull.SelectedIndex = ct_s2000.InputBufferFull;
+            // Both lists have four entries, so the on-screen index is kept when BufferSize flips
+            // or the list is rebuilt for a click or SendNV, and an unsent pick stays.
+            InputBufferFull.SelectedIndex = full;
 
             //ビットマップメモリ
             if (SendNV.Checked)
@@ -129,8 +129,8 @@ namespace CPPUTIL
             KindOfPaper.SelectedIndex = ct_s2000.KindOfPaper;
             PaperWidth.SelectedIndex = ct_s2000.PaperWidth;
             AckPosition.SelectedIndex = ct_s2000.AckPosition;
-            // Setting BufferSize above only rebuilds InputBufferFull when its index actually
-            // changes, so the index is set again here to cover the unchanged case.
+            // Rebuilding InputBufferFull for BufferSize above keeps the on-screen index, so the
+            // model's index is set here.
             InputBufferFull.SelectedIndex = ct_s2000.InputBufferFull;
             DmaControl.SelectedIndex = ct_s2000.DmaControl;
             VComFlowControl.SelectedIndex = ct_s2000.VComFlowControl;

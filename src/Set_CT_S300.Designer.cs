@@ -1086,6 +1086,7 @@ namespace CPPUTIL
 
         void SetControls()
         {
+            int full = InputBufferFull.SelectedIndex;
             InputBufferFull.Items.Clear();
             if (BufferSize.SelectedIndex == 0)
             {
@@ -1101,7 +1102,7 @@ namespace CPPUTIL
                 InputBufferFull.Items.Add("30/50");
                 InputBufferFull.Items.Add("30/60");
             }
-            InputBufferFull.SelectedIndex = ct_s300.InputBufferFull;
+            InputBufferFull.SelectedIndex = full;
         }
 
         void UpdateInfo()

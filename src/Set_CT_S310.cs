@@ -1064,6 +1064,7 @@ namespace CPPUTIL
 
         void SetControls()
         {
+            int full = InputBufferFull.SelectedIndex;
             InputBufferFull.Items.Clear();
             if (BufferSize.SelectedIndex == 0)
             {
@@ -1079,7 +1080,7 @@ namespace CPPUTIL
                 InputBufferFull.Items.Add("30/50");
                 InputBufferFull.Items.Add("30/60");
             }
-            InputBufferFull.SelectedIndex = ct_s310.InputBufferFull;
+            InputBufferFull.SelectedIndex = full;
         }
 
         void UpdateInfo()

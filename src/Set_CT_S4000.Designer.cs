@@ -1223,6 +1223,7 @@ namespace CPPUTIL
 
         private void SetControls()
         {
+            int full = InputBufferFull.SelectedIndex;
             InputBufferFull.Items.Clear();
             if (BufferSize.SelectedIndex == 0)
             {
@@ -1238,7 +1239,7 @@ namespace CPPUTIL
                 InputBufferFull.Items.Add("8/26");
                 InputBufferFull.Items.Add("8/36");
             }
-            InputBufferFull.SelectedIndex = ct_s4000.InputBufferFull;
+            InputBufferFull.SelectedIndex = full;
 
             if (SendNV.Checked == true)
             {

@@ -43,6 +43,7 @@ namespace CPPUTIL
         private void SetControls()
         {
             // バッファサイズによって表示を変更
+            int full = InputBufferFull.SelectedIndex;
             InputBufferFull.Items.Clear();
             // Both buffer sizes offer four labels at the same positions, and only the position is
             // stored, so index 1 means "128/512" when BufferSize is 0 and "16/36" otherwise.
@@ -60,10 +61,9 @@ namespace CPPUTIL
                 InputBufferFull.Items.Add(  "8/26" );           //   8/26
                 InputBufferFull.Items.Add(  "8/36" );           //   8/36
             }
-            // Clearing Items dropped the selection, so the stored position is applied again, and
-            // it must stay within 0 to 3. A position the user picked on screen but has not written
-            // is replaced by ct_s801's value.
-            InputBufferFull.SelectedIndex = ct_s801.InputBufferFull;
+            // Clearing Items dropped the selection, so the on-screen position is applied again;
+            // a position the user picked but has not written stays.
+            InputBufferFull.SelectedIndex = full;
 
             // ビットマップメモリ
             if ( SendNV.Checked )
@@ -260,8 +260,8 @@ namespace CPPUTIL
         /// </summary>
         private void BufferSize_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Also wired to the Click event, so clicking the box alone rebuilds the list and
-            // resets InputBufferFull to the stored value.
+            // Also wired to the Click event, so clicking the box alone rebuilds the list; the
+            // InputBufferFull position is kept.
             SetControls();
         }
 

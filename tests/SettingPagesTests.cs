@@ -114,6 +114,7 @@ public class SettingPagesTests
     [InlineData(typeof(Set_CT_S4000))]
     [InlineData(typeof(Set_CT_S2000))]
     [InlineData(typeof(Set_CT_S801))]
+    [InlineData(typeof(Set_CT_S310))]
     public void BufferSizeSwitchesTheBufferFullList(Type type)
     {
         Control page = (Control)Activator.CreateInstance(type);
@@ -121,8 +122,16 @@ public class SettingPagesTests
         ComboBox full = Field<ComboBox>(page, "InputBufferFull");
         full.SelectedIndex = 3;
         size.SelectedIndex = 1;
-        Assert.Equal(new object[] { 4, "16/26", 0 }, new object[] { full.Items.Count, full.Items[0], full.SelectedIndex });
+        Assert.Equal(new object[] { 4, "16/26", 3 }, new object[] { full.Items.Count, full.Items[0], full.SelectedIndex });
         size.SelectedIndex = 0;
-        Assert.Equal(new object[] { 4, "128/256", 0 }, new object[] { full.Items.Count, full.Items[0], full.SelectedIndex });
+        Assert.Equal(new object[] { 4, "128/256", 3 }, new object[] { full.Items.Count, full.Items[0], full.SelectedIndex });
+
+        // a click on the size box, or a tick of SendNV, keeps the unsent pick
+        full.SelectedIndex = 2;
+        Click(page, "BufferSize_SelectedIndexChanged");
+        FieldInfo nv = type.GetField("SendNV", BindingFlags.NonPublic | BindingFlags.Instance);
+        if (nv != null)
+            ((CheckBox)nv.GetValue(page)).Checked = true;
+        Assert.Equal(2, full.SelectedIndex);
     }
 }
