@@ -280,7 +280,7 @@ namespace CPPUTIL
 					ControlData.AutoCutter = val;
 					break;
 				case 10:
-					ControlData.ColorCOntrol = (val == 0) ? 0 : 1;
+					ControlData.ColorCOntrol = (val <= 2) ? val : 1;
 					break;
 				case 11:
 					ControlData.PFBackLash = (val == 1) ? 1 : 0;
@@ -355,7 +355,7 @@ namespace CPPUTIL
 					Hardware.BufferSize = (val == 0) ? 0 : 1;
 					break;
 				case 26:
-					Hardware.PESensor = (val == 0) ? 0 : 1;
+					Hardware.PESensor = (val <= 2) ? val : 1;
 					break;
 				case 27:
 					Hardware.NPESensor = (val == 1) ? 1 : 0;

@@ -427,7 +427,8 @@ namespace CPPUTIL
             this.ColorCOntrol.FormattingEnabled = true;
             this.ColorCOntrol.Items.AddRange(new object[] {
             resources.GetString("ColorCOntrol.Items"),
-            resources.GetString("ColorCOntrol.Items1")});
+            resources.GetString("ColorCOntrol.Items1"),
+            resources.GetString("ColorCOntrol.Items2")});
             resources.ApplyResources(this.ColorCOntrol, "ColorCOntrol");
             this.ColorCOntrol.Name = "ColorCOntrol";
             // 
@@ -741,7 +742,8 @@ namespace CPPUTIL
             this.PESensor.FormattingEnabled = true;
             this.PESensor.Items.AddRange(new object[] {
             resources.GetString("PESensor.Items"),
-            resources.GetString("PESensor.Items1")});
+            resources.GetString("PESensor.Items1"),
+            resources.GetString("PESensor.Items2")});
             resources.ApplyResources(this.PESensor, "PESensor");
             this.PESensor.Name = "PESensor";
             // 

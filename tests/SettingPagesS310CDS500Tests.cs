@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using CPPUTIL;
@@ -62,6 +64,30 @@ public class SettingPagesS310CDS500Tests
             c.Close();
             Assert.Equal(new object[] { sent.FontData, sent.SettingData, sent.ControlData, sent.Interface, sent.Hardware },
                          new object[] { read.FontData, read.SettingData, read.ControlData, read.Interface, read.Hardware });
+        }
+    }
+
+    [Fact]
+    public void CD_S500_PageReadsAndSendsBackRedGreenAndPI()
+    {
+        using (new StandIn(121))
+        {
+            CD_S500 sent = new CD_S500();
+            sent.ControlData.ColorCOntrol = 2; sent.Hardware.PESensor = 2;
+            PrinterControl c = Port("CD-S500");
+            Assert.True(sent.WritePrinterData(c));
+            c.Close();
+
+            Set_CD_S500 page = new Set_CD_S500();
+            page.InitData(c);
+            foreach (string handler in new[] { "button_recv_Click", "button_send_Click" })
+                typeof(Set_CD_S500).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+
+            CD_S500 read = new CD_S500();
+            c = Port("CD-S500");
+            Assert.True(read.ReadPrinterData(c));
+            c.Close();
+            Assert.Equal(new[] { 2, 2 }, new[] { read.ControlData.ColorCOntrol, read.Hardware.PESensor });
         }
     }
 
