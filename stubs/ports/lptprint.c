@@ -1,13 +1,18 @@
 /* Stands in for the vendor's LPTPRINT.DLL as src/PrinterCtrl.cs imports it (LPT_Initialize,
  * LPT_SetPort, LPT_GetStatus, LPT_SendData, LPT_GetData, LPT_Shutdown): the base address
  * 0x378, 0x3BC or 0x278 picks the tty $CPPUTIL_PORTS/LPT1, LPT2 or LPT3. */
+#include <sys/stat.h>
 #include "ports.h"
 
 static int fd = -1;
 
+/* The I/O access to the ports: there is none when the ports folder is not there. */
 BOOL LPT_Initialize(void)
 {
-    return 1;
+    const char *dir = getenv("CPPUTIL_PORTS");
+    struct stat st;
+
+    return dir != NULL && stat(dir, &st) == 0 && S_ISDIR(st.st_mode);
 }
 
 BOOL LPT_SetPort(uint16_t base)

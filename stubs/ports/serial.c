@@ -126,15 +126,43 @@ BOOL ReadFile(HANDLE h, unsigned char *buf, DWORD n, DWORD *read_count, void *ov
     return 1;
 }
 
+/* Writes n bytes within the total timeout multiplier * n + constant (none when both are 0); when
+ * output is held (flow control, a full queue) past it, it succeeds with the bytes written so far. */
 BOOL WriteFile(HANDLE h, const unsigned char *buf, DWORD n, DWORD *written, void *overlapped)
 {
     PORT *p = h;
+    COMMTIMEOUTS *t = &p->timeouts;
+    long long total = (long long)t->WriteTotalTimeoutMultiplier * n + t->WriteTotalTimeoutConstant;
+    long long deadline = now_ms() + total, left;
+    struct pollfd pfd = { p->fd, POLLOUT, 0 };
+    int flags = fcntl(p->fd, F_GETFL);
+    BOOL ok = 1;
 
     *written = 0;
-    if (port_write(p->fd, buf, n) != 0)
-        return 0;
-    *written = n;
-    return 1;
+    if (total == 0) {
+        if (port_write(p->fd, buf, n) != 0)
+            return 0;
+        *written = n;
+        return 1;
+    }
+    fcntl(p->fd, F_SETFL, flags | O_NONBLOCK);
+    while (*written < n && (left = deadline - now_ms()) > 0) {
+        int r = poll(&pfd, 1, (int)left);
+        if (r < 0 && errno == EINTR)
+            continue;
+        if (r <= 0)
+            break;
+        ssize_t c = write(p->fd, buf + *written, n - *written);
+        if (c < 0 && (errno == EINTR || errno == EAGAIN))
+            continue;
+        if (c < 0) {
+            ok = 0;
+            break;
+        }
+        *written += c;
+    }
+    fcntl(p->fd, F_SETFL, flags);
+    return ok;
 }
 
 BOOL GetCommState(HANDLE h, DCB *dcb)
