@@ -262,6 +262,10 @@ namespace CPPUTIL
 						}
 						break;
 				}
+				if( PortInfo != null )
+				{
+					PortInfo.Close();
+				}
 			}
 		}
 		//プリンタを指定する
@@ -270,6 +274,7 @@ namespace CPPUTIL
 			//既定のデバイスを設定する
 			PrinterName = "CT-S280";
 			printertype = PrinterType.CT_S280;
+			DriverNames = List[0].DriverName;
 
 			foreach( PrinterList l in  List )
 			{
@@ -296,6 +301,7 @@ namespace CPPUTIL
 				this.ComInfo.StopBits = (StopBits)ComInfo.GetValue( "StopBits", StopBits.One );
 				this.ComInfo.Parity = (Parity)ComInfo.GetValue( "Parity", Parity.None );
 				this.ComInfo.Handshake = (Handshake)ComInfo.GetValue( "Handshake", Handshake.None );
+				ComInfo.Close();
 			}
 		}
 		//ポート情報を保存する
@@ -340,6 +346,10 @@ namespace CPPUTIL
 						PrinterInfo.SetValue( "PortName", PortName );
 					}
 					break;
+			}
+			if( PrinterInfo != null )
+			{
+				PrinterInfo.Close();
 			}
 		}
 
@@ -398,6 +408,11 @@ namespace CPPUTIL
 						}
 						//通信開始
 						bRes = Com32.Open( PortName, (uint)ComInfo.BaudRate, (byte)ComInfo.DataBits, stopbit, parity, handshake, 1000, 60000, true );
+						// On failure the driver switched by ChangeDriversPort gets its port back, as in Close.
+						if( !bRes )
+						{
+							RestoreDriversPort();
+						}
 						//送受信データバッファをクリアする
 						if( bClear && bRes )
 						{
@@ -412,6 +427,7 @@ namespace CPPUTIL
 					//I/Oライブラリ初期化
 					if( !LPT_Initialize() )
 					{
+						bRes = false;
 						break;
 					}
 					//ポートに接続する前に100msWait
@@ -475,11 +491,14 @@ namespace CPPUTIL
 							string Model2 = "_CBM";
 
 							if(USB_SendData(SendData, SendSize)){
-								// Reads 60-byte replies until one contains either marker. A failed
-								// send or read returns false directly, without the message box
-								// below.
+								// Reads 60-byte replies until one contains either marker, for up
+								// to 3 seconds as the COM reads wait. A failed send or read, or no
+								// marker by then, closes the port and returns false directly,
+								// without the message box below.
+								int Start = Environment.TickCount;
 								do{
-									if(!USB_GetData(recv0, 60, ref recvSize)){
+									if(Environment.TickCount - Start > 3000 || !USB_GetData(recv0, 60, ref recvSize)){
+										USB_ClosePort();
 										return false;
 									}
 									//モデル情報を抜き出す
@@ -490,6 +509,7 @@ namespace CPPUTIL
 									}
 								}while(true);
 							}else{
+								USB_ClosePort();
 								return false;
 							}
 						}
@@ -781,19 +801,19 @@ namespace CPPUTIL
 			//ドライバに登録されているプリンタ名を取得する
 			foreach( string DriverName in DriverNames )
 			{
-				// Only the first installed printer whose driver matches and whose port begins with
-				// this PortName is switched; the return ends the search. For example, "COM1"
-				// matches port "COM1:".
+				// Only the first installed printer whose driver matches and whose port is this
+				// PortName with or without its colon is switched; the return ends the search. For
+				// example, "COM1" matches port "COM1:" but not "COM10:".
 				foreach( string PrinterName in PrinterSettings.InstalledPrinters )
 				{
 					PRINTER_INFO_2 pInfo = PrtAccess.GetPrinterInfo( PrinterName );
 					if( pInfo.pDriverName == DriverName )
 					{
 						String PortName = pInfo.pPortName;
-						if( porttype == PortType.COM && this.PortName.Length >= 4 && this.PortName == PortName.Substring( 0, 4 ) )
+						if( porttype == PortType.COM && this.PortName == PortName.TrimEnd( ':' ) )
 						{
 							ChangePrintertName = PrinterName;
-							// Kept so RestoreDriversPort can put the original port back on Close.
+							// Kept so RestoreDriversPort can put the original port back on Close or a failed Open.
 							OriginalPortName = pInfo.pPortName;
 							pInfo.pPortName = "FILE:";
 							PrtAccess.SetPrinterInfo( PrinterName, pInfo );

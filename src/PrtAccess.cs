@@ -127,7 +127,9 @@ namespace CPPUTIL
 			IntPtr hPrinter;
 			if(! OpenPrinter(printerName, out hPrinter, ptr))
 			{
-				throw new Win32Exception(Marshal.GetLastWin32Error());
+				int Error = Marshal.GetLastWin32Error();
+				Marshal.FreeHGlobal( ptr );
+				throw new Win32Exception(Error);
 			}
 
 			IntPtr ptr2 = IntPtr.Zero;
@@ -149,8 +151,8 @@ namespace CPPUTIL
 			{
 				Marshal.FreeHGlobal( ptr );
 				Marshal.FreeHGlobal( ptr2 );
+				ClosePrinter(hPrinter);
 			}
-			ClosePrinter(hPrinter);
 			return bResult;
 		}
 	}

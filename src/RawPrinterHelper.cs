@@ -65,39 +65,41 @@ namespace CPPUTIL
         }
 
         /// <summary>
-        /// Reads the whole file and sends it to the printer as one job. Convert.ToInt32 throws
+        /// Reads the whole file and sends it to the printer as one job. The file is opened for
+        /// reading only and closed however the method ends. Convert.ToInt32 throws
         /// OverflowException for files longer than int.MaxValue bytes.
         /// </summary>
         public static bool SendFileToPrinter(string szPrinterName, string szFileName)
         {
-            System.IO.FileStream input = new System.IO.FileStream(szFileName, System.IO.FileMode.Open);
-            System.IO.BinaryReader reader = new System.IO.BinaryReader(input);
-            byte[] buffer = new byte[input.Length];
-            bool flag = false;
-            IntPtr zero = new IntPtr(0);
-            int length = Convert.ToInt32(input.Length);
-            buffer = reader.ReadBytes(length);
-            // The native copy must stay allocated until SendBytesToPrinter returns, and it is
-            // freed right after.
-            zero = Marshal.AllocCoTaskMem(length);
-            Marshal.Copy(buffer, 0, zero, length);
-            flag = SendBytesToPrinter(szPrinterName, zero, length);
-            Marshal.FreeCoTaskMem(zero);
-            input.Dispose();
-            return flag;
+            using (System.IO.FileStream input = new System.IO.FileStream(szFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+            {
+                System.IO.BinaryReader reader = new System.IO.BinaryReader(input);
+                byte[] buffer = new byte[input.Length];
+                bool flag = false;
+                IntPtr zero = new IntPtr(0);
+                int length = Convert.ToInt32(input.Length);
+                buffer = reader.ReadBytes(length);
+                // The native copy must stay allocated until SendBytesToPrinter returns, and it is
+                // freed right after.
+                zero = Marshal.AllocCoTaskMem(length);
+                Marshal.Copy(buffer, 0, zero, length);
+                flag = SendBytesToPrinter(szPrinterName, zero, length);
+                Marshal.FreeCoTaskMem(zero);
+                return flag;
+            }
         }
 
         /// <summary>
-        /// Sends an ANSI copy of the string. Returns true whatever the send result.
+        /// Sends an ANSI copy of the string, all its bytes. Returns the send result.
         /// </summary>
         public static bool SendStringToPrinter(string szPrinterName, string szString)
         {
             IntPtr ptr;
-            int length = szString.Length;
+            int length = System.Text.Encoding.Default.GetByteCount(szString);
             ptr = Marshal.StringToCoTaskMemAnsi(szString);
-            SendBytesToPrinter(szPrinterName, ptr, length);
+            bool flag = SendBytesToPrinter(szPrinterName, ptr, length);
             Marshal.FreeCoTaskMem(ptr);
-            return true;
+            return flag;
         }
 
         /// <summary>

@@ -209,8 +209,9 @@ namespace CPPUTIL
             return result;
         }
         /// <summary>
-        /// Keeps calling WriteFile until all count bytes are accepted. A failed call returns false
-        /// at once. With count 0 the loop never runs and false is returned.
+        /// Keeps calling WriteFile until all count bytes are accepted. A failed call, or one that
+        /// takes no byte before the write timeout, returns false at once. With count 0 the loop
+        /// never runs and false is returned.
         /// </summary>
         public unsafe bool Write(byte[] buffer, int count)
         {
@@ -229,9 +230,9 @@ namespace CPPUTIL
                 Array.Copy(buffer, lOfs, pbDest, 0, lCount);
                 bRslt = WriteFile(hPort, pbDest, (UInt32)lCount,
                               out uWriteCount, (IntPtr)0);
-                if (!bRslt)
+                if (!bRslt || uWriteCount == 0)
                 {
-                    return bRslt;
+                    return false;
                 }
                 else
                 {

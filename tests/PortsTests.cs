@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using CPPUTIL;
 using Xunit;
 
@@ -51,6 +52,45 @@ public class PortsTests
             Assert.False(new PrinterControl { porttype = PortType.USB, PortName = "USB001" }.Open(true));
     }
 
+    // The printer keeps answering (GS I 1 from another program on the port), never with a marker.
+    [Fact]
+    public void UsbOpenEndsWhenTheAnswersNeverHoldTheModelName()
+    {
+        using (StandIn s = new StandIn(0x99, "_OTHER"))
+        using (FileStream other = new FileStream(Path.Combine(s.Folder, "USB001"), FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
+        using (new System.Threading.Timer(_ => other.Write(new byte[] { 0x1D, 0x49, 0x31 }, 0, 3), null, 0, 50))
+        {
+            bool ok = true;
+            Thread open = new Thread(() => ok = new PrinterControl { porttype = PortType.USB, PortName = "USB001" }.Open(true)) { IsBackground = true };
+            open.Start();
+            Assert.True(open.Join(10000));
+            Assert.False(ok);
+        }
+    }
+
+    // Open(true); the message box that a failure shows is closed from a timer tick inside its loop.
+    static bool Open(PrinterControl p)
+    {
+        System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+        t.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f.Modal) { t.Stop(); f.Close(); return; }
+        };
+        t.Start();
+        bool ok = p.Open(true);
+        t.Stop();
+        return ok;
+    }
+
+    // The LPT I/O library cannot start (the stand-in's ports folder is not there).
+    [Fact]
+    public void LptOpenFailsWhenTheIoLibraryDoesNotStart()
+    {
+        Environment.SetEnvironmentVariable("CPPUTIL_PORTS", Path.Combine(Path.GetTempPath(), "cpputil-" + Guid.NewGuid().ToString("N")));
+        Assert.False(Open(new PrinterControl { porttype = PortType.LPT, PortName = "LPT1" }));
+    }
+
     [Fact]
     public void ComOpenFailsWithoutThePortAndReadEndsAtItsTimeout()
     {
@@ -67,6 +107,24 @@ public class PortsTests
             c.Close();
             Assert.Equal(0, n);
             Assert.InRange(ms, 250, 1500);
+        }
+    }
+
+    // Output held as by a received XOFF: Write gives up at the write timeout.
+    [Fact]
+    public void ComWriteFailsWhenFlowControlHoldsTheOutputPastTheTimeout()
+    {
+        using (new StandIn(0x99))
+        {
+            ComLib c = new ComLib();
+            Assert.True(c.Open("COM1", 9600, 8, 0, 0, 0, 300, 300, true));
+            Assert.True(c.EscapeCommFunction(Win32Com.SETXOFF));
+            bool ok = true;
+            Thread w = new Thread(() => ok = c.Write(new byte[] { 0x0A }, 1)) { IsBackground = true };
+            w.Start();
+            Assert.True(w.Join(3000));
+            Assert.False(ok);
+            c.Close();
         }
     }
 
@@ -96,6 +154,19 @@ public class PortsTests
             Assert.False(RawPrinterHelper.SendFileToPrinter("CITIZEN CT-S4000", f));
             Thread.Sleep(500);
             Assert.Contains("RAW JOB", s.Paper());
+        }
+    }
+
+    // A string with double-byte characters goes out with all the bytes of its ANSI copy.
+    [Fact]
+    public void StringWithDoubleByteCharactersIsPrintedWhole()
+    {
+        using (StandIn s = new StandIn(0x99))
+        {
+            Spooler("USB001:");
+            Assert.True(RawPrinterHelper.SendStringToPrinter("CITIZEN CT-S300", "テスト印刷\n"));
+            Thread.Sleep(500);
+            Assert.Contains("テスト印刷", s.Paper());
         }
     }
 }

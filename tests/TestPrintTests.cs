@@ -60,4 +60,17 @@ public class TestPrintTests
             Assert.Equal(Resources.Priner_NotReady, TestPrint.SendTestFile("CITIZEN CT-S801", Path.Combine(StandIn.RepoRoot(), "bin", "TestPrint.prn")));
         }
     }
+
+    // Another program has the test file open for reading: it prints all the same.
+    [Fact]
+    public void TestFileOpenElsewhereForReadingIsPrinted()
+    {
+        using (StandIn s = new StandIn(0x51))
+        {
+            Spooler(s, "CITIZEN CT-S2000");
+            string f = Path.Combine(StandIn.RepoRoot(), "bin", "TestPrint.prn");
+            using (new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.Null(TestPrint.SendTestFile("CITIZEN CT-S2000", f));
+        }
+    }
 }
