@@ -489,6 +489,7 @@ namespace CPPUTIL
 				try{
 					Reader = new FileStream(DataFileName, FileMode.Open, FileAccess.Read);
 					BinaryFormatter bf = new BinaryFormatter();
+					bf.Binder = new LogoBinder();
 					object[] conv = (object[])bf.Deserialize(Reader);
 					for(int i=0; i<conv.GetLength(0); ++i){
 						ImageList.Rows.Add();
@@ -504,6 +505,20 @@ namespace CPPUTIL
 						Reader.Close();
 					}
 				}
+			}
+		}
+
+		// 登録データファイルに入る型(ロゴ一覧の配列、LogoData、Bitmap)だけを読み込む
+		private class LogoBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				foreach(Type t in new Type[]{typeof(object[]), typeof(LogoData), typeof(Bitmap)}){
+					if(t.FullName == typeName && t.Assembly.GetName().Name == new System.Reflection.AssemblyName(assemblyName).Name){
+						return t;
+					}
+				}
+				throw new System.Runtime.Serialization.SerializationException(typeName);
 			}
 		}
 
@@ -578,7 +593,7 @@ namespace CPPUTIL
 		private void MaskControls()
 		{
 			// 画像データの編集
-			AddImage.Enabled = (Monocrome.SelectedIndex > 0);
+			AddImage.Enabled = (CurLogo != null && CurLogo.DrawImage != null && Monocrome.SelectedIndex > 0);
 			if(CurLogo != null && CurLogo.OriginalPixelFormat == System.Drawing.Imaging.PixelFormat.Format1bppIndexed){
 				AddImage.Enabled = true;
 			}
@@ -725,6 +740,7 @@ namespace CPPUTIL
 					Monochrome();
 					MaskControls();
 				}catch(ArgumentException){
+					MaskControls();
 					MessageBox.Show(Resources.NotSupportImage);
 				}
 			}
@@ -767,6 +783,9 @@ namespace CPPUTIL
 					if(V < 8){
 						V = 8;
 					}
+					if(V > VerSize.Maximum){
+						V = (int)VerSize.Maximum;
+					}
 				}
 				HorSize.Value = H;
 				VerSize.Value = V;
@@ -790,6 +809,9 @@ namespace CPPUTIL
 					H = V * CurLogo.OriginalWidth / CurLogo.OriginalHeight;
 					if(H < 8){
 						H = 8;
+					}
+					if(H > HorSize.Maximum){
+						H = (int)HorSize.Maximum;
 					}
 				}
 				HorSize.Value = H;
@@ -986,7 +1008,7 @@ namespace CPPUTIL
 				byte[] Msg = new byte[]{0x1C, 0x71, (byte)Images.Count};
 				PrnCtrl.Write(Msg, Msg.Length);
 				// データ転送
-				BinaryWriter stream = new BinaryWriter(File.Open("logo_fsp.prn", FileMode.Create));
+				BinaryWriter stream = new BinaryWriter(File.Open(Path.Combine(Path.GetTempPath(), "logo_fsp.prn"), FileMode.Create));
 				stream.Write(Msg);
 				PrnCtrl.RecvWait(1);
 				for(int i=0; i<Images.Count; ++i){
@@ -1137,7 +1159,7 @@ namespace CPPUTIL
 							SendData[dec++] = b;
 						}
 					}
-					BinaryWriter stream = new BinaryWriter(File.Open("logo_esc8.prn", FileMode.Create));
+					BinaryWriter stream = new BinaryWriter(File.Open(Path.Combine(Path.GetTempPath(), "logo_esc8.prn"), FileMode.Create));
 					stream.Write(SendData);
 					stream.Close();
 
@@ -1253,7 +1275,7 @@ namespace CPPUTIL
               SendData[dec++] = b;
             }
           }
-          BinaryWriter stream = new BinaryWriter(File.Open("logo_esc8.prn", FileMode.Create));
+          BinaryWriter stream = new BinaryWriter(File.Open(Path.Combine(Path.GetTempPath(), "logo_esc8.prn"), FileMode.Create));
           stream.Write(SendData);
           stream.Close();
 
@@ -1616,7 +1638,7 @@ namespace CPPUTIL
 		// ロゴ画像の表示
 		private void ImageList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if(e.ColumnIndex == 2){
+			if(e.ColumnIndex == 2 && e.RowIndex >= 0){
 				PreView w = new PreView();
 				w.SetImage((LogoData)ImageList[2, e.RowIndex].Tag);
 				w.ShowDialog();
@@ -1625,6 +1647,10 @@ namespace CPPUTIL
     // 画像表示
     private void Preview_Click(object sender, EventArgs e)
     {
+      if (ImageList.CurrentCell == null)
+      {
+        return;
+      }
       PreView w = new PreView();
       w.SetImage((LogoData)ImageList[2, ImageList.CurrentCell.RowIndex].Tag);
       w.ShowDialog();

@@ -136,6 +136,9 @@ namespace CPPUTIL
 		{
 			// Setting DialogResult closes the form when it was shown with ShowDialog, so the name
 			// must be stored first.
+			if(PrinterList.SelectedItem == null){
+				return;
+			}
 			SelectPrinterName = PrinterList.SelectedItem.ToString();
 			DialogResult = DialogResult.OK;
 		}

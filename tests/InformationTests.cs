@@ -116,6 +116,17 @@ public class InformationTests : IDisposable
     }
 
     [Fact]
+    public void DoubleClickWithNoPrinterChosenKeepsTheDialogOpen()
+    {
+        using (SelectPrinter dlg = new SelectPrinter(new System.Collections.ArrayList { "CT-S280", "CT-S2000" }))
+        {
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Find<ListBox>(dlg, "PrinterList"), new object[] { EventArgs.Empty });
+            Assert.Equal(DialogResult.None, dlg.DialogResult);
+        }
+    }
+
+    [Fact]
     public void LptWhereDisabledShowsTheMessageAndKeepsTheOldPort()
     {
         using (MainSheet m = new MainSheet())

@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using CPPUTIL;
 using Xunit;
@@ -195,6 +196,77 @@ public class LogoTests
         finally
         {
             File.Delete(file);
+        }
+    }
+
+    // A type the page does not write, though it would pass for a logo.
+    [Serializable]
+    public class OtherData : LogoData { }
+
+    [Fact]
+    public void TheListFileWithAnotherTypeIsRefusedLikeABrokenOne()
+    {
+        string file = Application.CommonAppDataPath + @"\Logos.dat";
+        try
+        {
+            using (FileStream w = File.Create(file))
+                new BinaryFormatter().Serialize(w, new object[] { new OtherData { MonoImage = new Bitmap(8, 8), KeyCode = "AB" } });
+            Assert.Equal(0, Field<DataGridView>(new Logo(), "ImageList").RowCount);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
+    [Fact]
+    public void WideningATallPictureAtTheHeightLimitLeavesResizingWorking()
+    {
+        Logo page = new Logo();
+        EditData d = new EditData();
+        d.MakeBaseeImage(new Bitmap(200, 1600, PixelFormat.Format24bppRgb));
+        Edit(page, d);
+        NumericUpDown hor = Field<NumericUpDown>(page, "HorSize"), ver = Field<NumericUpDown>(page, "VerSize");
+        hor.Value = 200;
+        hor.Value = 208;    // 1664 high with the aspect kept: more than the page allows
+        Assert.Equal(1600, ver.Value);
+        ver.Value = 800;
+        Assert.Equal(100, hor.Value);
+        Assert.Equal(new Size(100, 800), d.DrawImage.Size);
+    }
+
+    [Fact]
+    public void AddStaysOffUntilAPictureIsOpenAndSized()
+    {
+        Logo page = new Logo();
+        ComboBox mode = Field<ComboBox>(page, "Monocrome");
+        mode.SelectedIndex = 1;
+        Assert.False(Field<Button>(page, "AddImage").Enabled);
+        // a picture refused for its size (under 8 dots) is read but never sized
+        EditData d = new EditData();
+        d.MakeBaseeImage(new Bitmap(4, 4));
+        Edit(page, d);
+        mode.SelectedIndex = 2;
+        Assert.False(Field<Button>(page, "AddImage").Enabled);
+    }
+
+    // Registering also writes a copy of what is sent; a working folder that cannot be written
+    // must not stop it.
+    [Theory]
+    [InlineData(0x51, "CT-S2000", "RegistCode_Click", "AB")]
+    [InlineData(0x51, "CT-S2000", "UpsideDownRegistCode_Click", "AB")]
+    [InlineData(0x35, "CT-S300", "RegistCode_Click", "")]
+    public void LogosAreRegisteredFromAWorkingFolderThatCannotBeWritten(int id, string model, string handler, string code)
+    {
+        string cwd = Directory.GetCurrentDirectory();
+        using (StandIn printer = new StandIn((byte)id))
+        {
+            Logo page = Page(model);
+            AddTicked(page, code);
+            Directory.SetCurrentDirectory("/proc");
+            try { Answering(() => Click(page, handler)); }
+            finally { Directory.SetCurrentDirectory(cwd); }
+            Assert.Contains("Logo Data", printer.Paper());
         }
     }
 
