@@ -72,6 +72,7 @@ namespace CPPUTIL
                     DeviceName = "COM1";
                 }
                 PrnCtrl.SelectPrinter(PrinterName, DeviceName, Porttype);
+                rkey.Close();
             }
 
             // panel1 holds exactly one page from here on; every switch below relies on this when
@@ -100,7 +101,7 @@ namespace CPPUTIL
             string HelpFile;
 
             HelpFile = Application.StartupPath + "\\CPPUTILITY.CHM";
-            Help.ShowHelp(new System.Windows.Forms.Control(), HelpFile);
+            Help.ShowHelp(this, HelpFile);
         }
 
         /// <summary>
@@ -109,6 +110,8 @@ namespace CPPUTIL
         private void FuncList_SelectedIndexChanged(object sender, EventArgs e)
         {
             int Index = FuncList.SelectedIndex;
+            // 保守とテスト印刷のページは毎回作るので、外した後に破棄する
+            Control OldPage = (CurSheetType == SheetType.maintenance || CurSheetType == SheetType.testprint) ? panel1.Controls[0] : null;
             switch (Index)      // 0～4として、処理を分ける。
             {
                 case 0:         // Informationが押下
@@ -226,6 +229,8 @@ namespace CPPUTIL
                 default:
                     break;
             }
+            if (OldPage != null && OldPage.Parent == null)
+                OldPage.Dispose();
         }
 
         public void SetPriterInfo()
@@ -260,6 +265,7 @@ namespace CPPUTIL
                 rkey.SetValue("PrinterName", PrnCtrl.PrinterName);
                 rkey.SetValue("PortName", PrnCtrl.PortName);
                 rkey.SetValue("PortType", (int)PrnCtrl.porttype);
+                rkey.Close();
             }
             else
             {
