@@ -1393,7 +1393,7 @@ namespace CPPUTIL
             this.Controls.Add(this.button_recv);
             this.Name = "Set_CT_S2000";
             this.toolTip1.SetToolTip(this, resources.GetString("$this.ToolTip"));
-            this.Load += new System.EventHandler(this.Set_CT_S4000_Load);
+            this.Load += new System.EventHandler(this.Set_CT_S2000_Load);
             this.NvGorupBox.ResumeLayout(false);
             this.NvGorupBox.PerformLayout();
             this.tabPage_NvMemory.ResumeLayout(false);

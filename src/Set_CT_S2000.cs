@@ -259,7 +259,7 @@ namespace CPPUTIL
             PrnCtrl.WaitCursorControl.WaitCursorSet(false);
         }
 
-        private void Set_CT_S4000_Load(object sender, EventArgs e)
+        private void Set_CT_S2000_Load(object sender, EventArgs e)
         {
 
         }

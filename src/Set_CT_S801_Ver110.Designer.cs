@@ -984,7 +984,7 @@ namespace CPPUTIL
             this.Controls.Add(this.button_default);
             this.Controls.Add(this.button_recv);
             this.Name = "Set_CT_S801";
-            this.Load += new System.EventHandler(this.Set_CT_S4000_Load);
+            this.Load += new System.EventHandler(this.Set_CT_S801_Load);
             this.tabPage_cutter.ResumeLayout(false);
             this.groupBox6.ResumeLayout(false);
             this.groupBox6.PerformLayout();

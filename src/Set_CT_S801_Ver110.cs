@@ -250,7 +250,7 @@ namespace CPPUTIL
             PrnCtrl.WaitCursorControl.WaitCursorSet( false );           // カーソルを戻す
         }
 
-        private void Set_CT_S4000_Load(object sender, EventArgs e)
+        private void Set_CT_S801_Load(object sender, EventArgs e)
         {
 
         }
