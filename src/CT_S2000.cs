@@ -785,14 +785,14 @@ namespace CPPUTIL
 			// separator fails instead of reading past the data.
 			while (DataBuff[pos+i]!=Separator)		// 区切りデータまでループ
 			{
-				int a = DataBuff[pos+i]- 0x30/*'0'*/;
-				if (a < 0 || 9 < a)
+				int digit = DataBuff[pos+i]- 0x30/*'0'*/;
+				if (digit < 0 || 9 < digit)
 				{	// 0 ～ 9以外のデータ
 					return false;
 				}
 				// Digits are read as ASCII decimal, most significant first. For example, "12"
 				// followed by the separator gives 12 and advances pos by 3.
-				cmd = cmd * 10 + a;
+				cmd = cmd * 10 + digit;
 				i ++;
 				if (MaxBuffSize <= pos+i)
 				{

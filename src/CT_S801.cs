@@ -540,10 +540,10 @@ namespace CPPUTIL
 			int ofs = 0;
 			while ( DataBuff[pos+ofs] != Separator )
 			{
-				int num = DataBuff[pos+ofs] - 0x30;
-				if ( num<0 || 9<num )
+				int digit = DataBuff[pos+ofs] - 0x30;
+				if ( digit<0 || 9<digit )
 					return false;
-				cmd = cmd*10 + num;
+				cmd = cmd*10 + digit;
 				ofs ++;
 				if ( MaxBuffSize <= pos+ofs )
 					return false;
