@@ -480,25 +480,25 @@ namespace CPPUTIL
 		)
 		{
 			string str = Param.ToString();
-			int lenx = str.Length;					// パラメーター数
+			int digitCount = str.Length;					// パラメーター数
 			// Block length is 9 header bytes plus the decimal digits: <GS> ~ S, two length bytes,
 			// three command digits and ','. For Param 512 that is 9 + 3 = 12 bytes.
-			int lent = 9 + lenx;					// ブロック長			<GS>~S<len_L><0x0000><001><,><parameterA...(len_Param+1 )> 
-			byte[] BuffTmp = new byte[lent];			// ブロック格納域
+			int blockLength = 9 + digitCount;					// ブロック長			<GS>~S<len_L><0x0000><001><,><parameterA...(len_Param+1 )> 
+			byte[] BuffTmp = new byte[blockLength];			// ブロック格納域
 			int BuffCnt = 0;
 			BuffTmp[BuffCnt++] = 0x1d;				// <GS>
 			BuffTmp[BuffCnt++] = 0x7e;				// ~
 			BuffTmp[BuffCnt++] = 0x53;				// S
 			// The length field counts the three command digits, the comma and the parameter
 			// digits: for Param 512 it is 3 + 4 = 7.
-			BuffTmp[BuffCnt++] = (byte)(lenx + 4);
+			BuffTmp[BuffCnt++] = (byte)(digitCount + 4);
 			BuffTmp[BuffCnt++] = 0;
 			BuffTmp[BuffCnt++] = (byte)('0' + CmdNo / 100 % 10);
 			BuffTmp[BuffCnt++] = (byte)('0' + CmdNo / 10 % 10);
 			BuffTmp[BuffCnt++] = (byte)('0' + CmdNo / 1 % 10);
 			BuffTmp[BuffCnt++] = (byte)(',');				// ','
 
-			// The digit writes below must produce exactly lenx characters, matching
+			// The digit writes below must produce exactly digitCount characters, matching
 			// Param.ToString(); they do for 0..99999, and the parser accepts at most six digits
 			// per field.
 			if (10000 <= Param)
