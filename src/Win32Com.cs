@@ -10,12 +10,12 @@ namespace CPPUTIL
     /// </summary>
     class Win32Com
     {
-        // Win32 API 함수 선언(WIN32_API_Declarationz)
+        // Win32 API 함수 선언
         [DllImport("kernel32.dll", SetLastError = true)]
         static extern IntPtr CreateFile(string lpFileName,
            UInt32 dwDesiredAccess, UInt32 dwShareMode,
            IntPtr lpSecurityAttributes, UInt32 dwCreationDisposition,
-           UInt32 dwFlagsAndAttrib5utes, IntPtr hTemplateFile);
+           UInt32 dwFlagsAndAttributes, IntPtr hTemplateFile);
 
         [DllImport("kernel32.dll", ExactSpelling = true, CharSet = CharSet.Auto)]
         static extern bool CloseHandle(IntPtr hObject);
@@ -54,7 +54,6 @@ namespace CPPUTIL
         [DllImport("kernel32.dll", SetLastError = true)]
         static extern bool PurgeComm(IntPtr hFile, UInt32 dwFlags);
 
-        //(Modern_Constantz)
         public const int INVALID_HANDLE_VALUE = -1;
 
         public const UInt32 GENERIC_READ = (0x80000000);
@@ -224,7 +223,7 @@ namespace CPPUTIL
             lOfs = 0;
             while (lOfs < count)
             {
-                lCount = (int)(count - lOfs);
+                lCount = count - lOfs;
                 // The remaining bytes, from lOfs onward, are copied to the start of pbDest, so
                 // each call begins with the first unsent byte.
                 Array.Copy(buffer, lOfs, pbDest, 0, lCount);
@@ -236,7 +235,7 @@ namespace CPPUTIL
                 }
                 else
                 {
-                    if ((ulong)lCount != (ulong)uWriteCount)
+                    if (lCount != uWriteCount)
                     {
                         lWriteCount++;
                     }
