@@ -181,11 +181,11 @@ namespace CPPUTIL
 			for( int Index = 0; Index < Count; Index++ )
 			{
 				//ポート情報構造体をスキャンする
-				PORT_INFO_1 p2 = (PORT_INFO_1)Marshal.PtrToStructure(temp,typeof(PORT_INFO_1));
+				PORT_INFO_1 pInfo = (PORT_INFO_1)Marshal.PtrToStructure(temp,typeof(PORT_INFO_1));
 				// Entries sit back to back at the start of the buffer, so each step advances by
 				// one struct size. Every name is copied to a string before the buffer is freed.
 				temp = new IntPtr(temp.ToInt64() + Marshal.SizeOf(typeof(PORT_INFO_1)));
-				Ports[Index] = p2.pName.ToString();
+				Ports[Index] = pInfo.pName.ToString();
 			}
 			Marshal.FreeHGlobal( ptr );
 			return Ports;
@@ -417,7 +417,7 @@ namespace CPPUTIL
 						if( bClear && bRes )
 						{
 							// The purge runs only after a successful open.
-							Com32.PurgeComm( 12 );
+							Com32.PurgeComm( Win32Com.PURGE_TXCLEAR | Win32Com.PURGE_RXCLEAR );
 						}
 					}
 					break;
@@ -484,7 +484,7 @@ namespace CPPUTIL
 						{
 							byte[] SendData = { 0x1D, 0x49, 0x42 };
 							//プリンタの型番を取得する
-							byte[] recv0 = new byte[60];
+							byte[] recvData = new byte[60];
 							UInt32 SendSize = (UInt32)SendData.GetLength( 0 );
 							UInt32 recvSize = 0;
 							string Model1 = "_CITIZEN";
@@ -497,12 +497,12 @@ namespace CPPUTIL
 								// without the message box below.
 								int Start = Environment.TickCount;
 								do{
-									if(Environment.TickCount - Start > 3000 || !USB_GetData(recv0, 60, ref recvSize)){
+									if(Environment.TickCount - Start > 3000 || !USB_GetData(recvData, 60, ref recvSize)){
 										USB_ClosePort();
 										return false;
 									}
 									//モデル情報を抜き出す
-									string strMashine = System.Text.Encoding.UTF8.GetString(recv0);
+									string strMashine = System.Text.Encoding.UTF8.GetString(recvData);
 									if(strMashine.Contains(Model1) || strMashine.Contains(Model2)){
 										//返答した
 										break;
@@ -595,13 +595,13 @@ namespace CPPUTIL
 						//既に全てのデータが受信されるまでWaitする
 						for( int i = 0; i < 30; i++ )
 						{
-							Win32Com.COMSTAT ss2;
+							Win32Com.COMSTAT stat;
 							uint pdwErr;
-							if( !Com32.ClearCommError(out pdwErr, out ss2) )
+							if( !Com32.ClearCommError(out pdwErr, out stat) )
 							{
 								break;
 							}
-							int NowCount = (int)ss2.cbInQue;
+							int NowCount = (int)stat.cbInQue;
 							if( NowCount > 0 && NowCount == OldCount )
 							{
 								break;
@@ -660,11 +660,11 @@ namespace CPPUTIL
 					//一定時間Waitする
 					for( int i = 0; i < 30; i++ )
 					{
-						Win32Com.COMSTAT ss2;
+						Win32Com.COMSTAT stat;
 						uint pdwErr;
-						if( Com32.ClearCommError(out pdwErr, out ss2) )
+						if( Com32.ClearCommError(out pdwErr, out stat) )
 						{
-							int NowCount = (int)ss2.cbInQue;
+							int NowCount = (int)stat.cbInQue;
 							if( NowCount >= need )
 							{
 								//規定数取得できたので終了
