@@ -132,16 +132,16 @@ namespace CPPUTIL
 				throw new Win32Exception(Error);
 			}
 
-			IntPtr ptr2 = IntPtr.Zero;
+			IntPtr ptrInfo = IntPtr.Zero;
 			try
 			{
 				//設定用の構造体のサイズ分のメモリを確保して、それを構造体にする
-				ptr2 = Marshal.AllocHGlobal(Marshal.SizeOf(Info2));
-				Marshal.StructureToPtr( Info2, ptr2, false);
+				ptrInfo = Marshal.AllocHGlobal(Marshal.SizeOf(Info2));
+				Marshal.StructureToPtr( Info2, ptrInfo, false);
 
 				// Command 0 applies the level-2 settings without any pause, resume or purge
 				// action.
-				if(!SetPrinter(hPrinter, 2, ptr2, 0))
+				if(!SetPrinter(hPrinter, 2, ptrInfo, 0))
 				{
 					throw new Win32Exception(Marshal.GetLastWin32Error());
 				}
@@ -150,7 +150,7 @@ namespace CPPUTIL
 			finally
 			{
 				Marshal.FreeHGlobal( ptr );
-				Marshal.FreeHGlobal( ptr2 );
+				Marshal.FreeHGlobal( ptrInfo );
 				ClosePrinter(hPrinter);
 			}
 			return bResult;

@@ -38,30 +38,30 @@ namespace CPPUTIL
         public static bool SendBytesToPrinter(string szPrinterName, IntPtr pBytes, int dwCount)
         {
             int pdwWritten = 0;
-            IntPtr zero = new IntPtr(0);
+            IntPtr hPrinter = new IntPtr(0);
             DOCINFOA pDI = new DOCINFOA();
-            bool flag = false;
+            bool bSuccess = false;
             pDI.pDocName = "My C#.NET RAW Document";
             // "RAW" tells the spooler to pass the bytes to the port unchanged.
             pDI.pDataType = "RAW";
-            if (OpenPrinter(szPrinterName.Normalize(), out zero, IntPtr.Zero))
+            if (OpenPrinter(szPrinterName.Normalize(), out hPrinter, IntPtr.Zero))
             {
-                if (StartDocPrinter(zero, 1, pDI))
+                if (StartDocPrinter(hPrinter, 1, pDI))
                 {
-                    if (StartPagePrinter(zero))
+                    if (StartPagePrinter(hPrinter))
                     {
-                        flag = WritePrinter(zero, pBytes, dwCount, out pdwWritten);
-                        EndPagePrinter(zero);
+                        bSuccess = WritePrinter(hPrinter, pBytes, dwCount, out pdwWritten);
+                        EndPagePrinter(hPrinter);
                     }
-                    EndDocPrinter(zero);
+                    EndDocPrinter(hPrinter);
                 }
-                ClosePrinter(zero);
+                ClosePrinter(hPrinter);
             }
-            if (!flag)
+            if (!bSuccess)
             {
                 Marshal.GetLastWin32Error();
             }
-            return flag;
+            return bSuccess;
         }
 
         /// <summary>
@@ -75,17 +75,17 @@ namespace CPPUTIL
             {
                 System.IO.BinaryReader reader = new System.IO.BinaryReader(input);
                 byte[] buffer = new byte[input.Length];
-                bool flag = false;
-                IntPtr zero = new IntPtr(0);
+                bool bSuccess = false;
+                IntPtr pBytes = new IntPtr(0);
                 int length = Convert.ToInt32(input.Length);
                 buffer = reader.ReadBytes(length);
                 // The native copy must stay allocated until SendBytesToPrinter returns, and it is
                 // freed right after.
-                zero = Marshal.AllocCoTaskMem(length);
-                Marshal.Copy(buffer, 0, zero, length);
-                flag = SendBytesToPrinter(szPrinterName, zero, length);
-                Marshal.FreeCoTaskMem(zero);
-                return flag;
+                pBytes = Marshal.AllocCoTaskMem(length);
+                Marshal.Copy(buffer, 0, pBytes, length);
+                bSuccess = SendBytesToPrinter(szPrinterName, pBytes, length);
+                Marshal.FreeCoTaskMem(pBytes);
+                return bSuccess;
             }
         }
 
@@ -97,9 +97,9 @@ namespace CPPUTIL
             IntPtr ptr;
             int length = System.Text.Encoding.Default.GetByteCount(szString);
             ptr = Marshal.StringToCoTaskMemAnsi(szString);
-            bool flag = SendBytesToPrinter(szPrinterName, ptr, length);
+            bool bSuccess = SendBytesToPrinter(szPrinterName, ptr, length);
             Marshal.FreeCoTaskMem(ptr);
-            return flag;
+            return bSuccess;
         }
 
         /// <summary>
