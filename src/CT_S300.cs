@@ -66,12 +66,12 @@ namespace CPPUTIL
             int i = 0;
             while (DataBuff[pos + i] != Separator)
             {
-                int num2 = DataBuff[pos + i] - 0x30;
-                if ((num2 < 0) || (num2 > 9))
+                int digit = DataBuff[pos + i] - 0x30;
+                if ((digit < 0) || (digit > 9))
                 {
                     return false;
                 }
-                cmd = (cmd * 10) + num2;
+                cmd = (cmd * 10) + digit;
                 i++;
                 if (MaxBuffSize <= (pos + i))
                 {
@@ -98,7 +98,7 @@ namespace CPPUTIL
         /// </summary>
         public bool AnalizeData(byte[] DataBuff, int DataSize)
         {
-            if (DataSize < 0x72)
+            if (DataSize < MinStatusDataSize)
             {
                 return false;
             }
@@ -172,29 +172,29 @@ namespace CPPUTIL
                 if (DataBuff[pos + 1] == 0x27)
                 {
                     pos += 2;
-                    int num;
-                    if (!AnalizeParam(DataBuff, DataSize, 3, 0x1f, ref pos, out num))
+                    int deviceId;
+                    if (!AnalizeParam(DataBuff, DataSize, 3, 0x1f, ref pos, out deviceId))
                     {
                         return false;
                     }
-                    int cmd = 0;
-                    if (!AnalizeParam(DataBuff, DataSize, 5, 0, ref pos, out cmd))
+                    int deviceValue = 0;
+                    if (!AnalizeParam(DataBuff, DataSize, 5, 0, ref pos, out deviceValue))
                     {
                         return false;
                     }
-                    switch (num)
+                    switch (deviceId)
                     {
                         case 5:
                             // Density comes as a 16-bit value. 0xfffa..0xffff map to 0..5 and 0..8
                             // map to 6..14. Example: 0xfffd gives 3, and 2 gives 8. Anything else
                             // falls back to the default 6.
-                            if ((0xfffa <= cmd) && (cmd <= 0xffff))
+                            if ((0xfffa <= deviceValue) && (deviceValue <= 0xffff))
                             {
-                                this.PrintDensity = cmd - 0xfffa;
+                                this.PrintDensity = deviceValue - 0xfffa;
                             }
-                            else if ((0 <= cmd) && (cmd <= 8))
+                            else if ((0 <= deviceValue) && (deviceValue <= 8))
                             {
-                                this.PrintDensity = cmd + 6;
+                                this.PrintDensity = deviceValue + 6;
                             }
                             else
                             {
@@ -205,9 +205,9 @@ namespace CPPUTIL
                         case 6:
                             // Speed values 1..9 map to 0..8. Out-of-range values fall back to the
                             // default 8.
-                            if ((1 <= cmd) && (cmd <= 9))
+                            if ((1 <= deviceValue) && (deviceValue <= 9))
                             {
-                                this.PrintSpeed = cmd - 1;
+                                this.PrintSpeed = deviceValue - 1;
                             }
                             else
                             {
@@ -216,7 +216,7 @@ namespace CPPUTIL
                             break;
 
                         case 0x61:
-                            if (cmd == 4)
+                            if (deviceValue == 4)
                             {
                                 this.HeadConducting = 1;
                             }
@@ -227,7 +227,7 @@ namespace CPPUTIL
                             break;
 
                         case 0x74:
-                            if (cmd == 0x101)
+                            if (deviceValue == 0x101)
                             {
                                 this.KindOfPaper = 1;
                             }
@@ -238,9 +238,9 @@ namespace CPPUTIL
                             break;
 
                         case 0xc9:
-                            if ((1 <= cmd) && (cmd <= 3))
+                            if ((1 <= deviceValue) && (deviceValue <= 3))
                             {
-                                this.AckPosition = cmd - 1;
+                                this.AckPosition = deviceValue - 1;
                             }
                             else
                             {
@@ -249,9 +249,9 @@ namespace CPPUTIL
                             break;
 
                         case 0xca:
-                            if ((1 <= cmd) && (cmd <= 4))
+                            if ((1 <= deviceValue) && (deviceValue <= 4))
                             {
-                                this.InputBufferFull = cmd - 1;
+                                this.InputBufferFull = deviceValue - 1;
                             }
                             else
                             {
@@ -266,23 +266,23 @@ namespace CPPUTIL
                     return false;
                 }
                 pos += 2;
-                int num2;
-                if (!AnalizeParam(DataBuff, DataSize, 1, 0x1f, ref pos, out num2))
+                int serialId;
+                if (!AnalizeParam(DataBuff, DataSize, 1, 0x1f, ref pos, out serialId))
                 {
                     return false;
                 }
-                int num4 = 0;
-                if (!AnalizeParam(DataBuff, DataSize, 5, 0, ref pos, out num4))
+                int serialValue = 0;
+                if (!AnalizeParam(DataBuff, DataSize, 5, 0, ref pos, out serialValue))
                 {
                     return false;
                 }
-                switch (num2)
+                switch (serialId)
                 {
                     case 1:
                         // Unknown rates fall back to index 3, which is also the default. Indexes
                         // follow the digit table in MakeDataSettingCmd, not the order of the
                         // cases.
-                        switch (num4)
+                        switch (serialValue)
                         {
                             case 0x960:
                                 this.BaudRate = 0;
@@ -307,9 +307,9 @@ namespace CPPUTIL
                         break;
 
                     case 2:
-                        if ((0 <= num4) && (num4 <= 2))
+                        if ((0 <= serialValue) && (serialValue <= 2))
                         {
-                            this.Patiry = num4;
+                            this.Patiry = serialValue;
                         }
                         else
                         {
@@ -318,7 +318,7 @@ namespace CPPUTIL
                         break;
 
                     case 3:
-                        if (num4 == 1)
+                        if (serialValue == 1)
                         {
                             this.FlowControl = 1;
                         }
@@ -329,7 +329,7 @@ namespace CPPUTIL
                         break;
 
                     case 4:
-                        if (num4 == 7)
+                        if (serialValue == 7)
                         {
                             this.DataLength = 0;
                         }
@@ -350,54 +350,53 @@ namespace CPPUTIL
         /// </summary>
         public byte[] MakeDataSettingCmd()
         {
-            byte[][] buffer = new byte[][] { new byte[] { 0x32, 0x34, 0x30, 0x30 }, new byte[] { 0x34, 0x38, 0x30, 0x30 }, new byte[] { 0x39, 0x36, 0x30, 0x30 }, new byte[] { 0x31, 0x39, 0x32, 0x30, 0x30 }, new byte[] { 0x33, 0x38, 0x34, 0x30, 0x30 } };
-            byte[][] buffer2 = buffer;
+            byte[][] baudDigits = new byte[][] { new byte[] { 0x32, 0x34, 0x30, 0x30 }, new byte[] { 0x34, 0x38, 0x30, 0x30 }, new byte[] { 0x39, 0x36, 0x30, 0x30 }, new byte[] { 0x31, 0x39, 0x32, 0x30, 0x30 }, new byte[] { 0x33, 0x38, 0x34, 0x30, 0x30 } };
             // BaudRate must be 0..4, otherwise indexing the digit table throws.
-            int length = buffer2[this.BaudRate].GetLength(0);
-            int num2 = this.SetStatusCmd300.GetLength(0);
-            byte[] sourceArray = new byte[num2 + length];
-            this.SetStatusCmd300.CopyTo(sourceArray, 0);
+            int digitCount = baudDigits[this.BaudRate].GetLength(0);
+            int templateSize = this.SetStatusCmd300.GetLength(0);
+            byte[] cmd = new byte[templateSize + digitCount];
+            this.SetStatusCmd300.CopyTo(cmd, 0);
             int pos = 0;
             // Offset 7 is the first flag byte of block 1. Fields are written in reverse, so the
             // first field goes to pos+7. Each block is one id byte plus eight flags, hence the
             // step of 9.
             pos += 7;
-            sourceArray[pos + 7] = (this.msw1.PowerONInfo == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 6] = (this.msw1.BufferSize == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 5] = (this.msw1.BusyCondition == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 4] = (this.msw1.ReceiveError == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 3] = (this.msw1.CRmode == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 2] = 0x30;
-            sourceArray[pos + 1] = (this.msw1.DSRSignal == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos] = (this.msw1.InitSignal == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 7] = (this.msw1.PowerONInfo == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 6] = (this.msw1.BufferSize == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 5] = (this.msw1.BusyCondition == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 4] = (this.msw1.ReceiveError == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 3] = (this.msw1.CRmode == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 2] = 0x30;
+            cmd[pos + 1] = (this.msw1.DSRSignal == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos] = (this.msw1.InitSignal == 0) ? ((byte) 0x30) : ((byte) 0x31);
             pos += 9;
             // This reserved flag is always written as '1', matching Reserved1 = 1 in the parser.
-            sourceArray[pos + 7] = 0x31;
-            sourceArray[pos + 6] = (this.msw2.AutoCutter == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 5] = (this.msw2.SpoolPrint == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 4] = (this.msw2.FullColPrint == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 3] = (this.msw2.ResumeaftPE == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 2] = (this.msw2.Paperwidth == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 1] = 0x30;
-            sourceArray[pos] = (this.msw2.PNESensor == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 7] = 0x31;
+            cmd[pos + 6] = (this.msw2.AutoCutter == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 5] = (this.msw2.SpoolPrint == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 4] = (this.msw2.FullColPrint == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 3] = (this.msw2.ResumeaftPE == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 2] = (this.msw2.Paperwidth == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 1] = 0x30;
+            cmd[pos] = (this.msw2.PNESensor == 0) ? ((byte) 0x30) : ((byte) 0x31);
             pos += 9;
-            sourceArray[pos + 7] = (this.msw3.ResumCttrErr == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 6] = (this.msw3.ResumOpenErr == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 5] = (this.msw3.Parallel31Pin == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 4] = (this.msw3.PaperSelect == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 3] = (this.msw3.ColumnNumber == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 2] = 0x30;
-            sourceArray[pos + 1] = (this.msw3.CBM1000Mode == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos] = (this.msw3.OpenWPrinting == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 7] = (this.msw3.ResumCttrErr == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 6] = (this.msw3.ResumOpenErr == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 5] = (this.msw3.Parallel31Pin == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 4] = (this.msw3.PaperSelect == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 3] = (this.msw3.ColumnNumber == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 2] = 0x30;
+            cmd[pos + 1] = (this.msw3.CBM1000Mode == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos] = (this.msw3.OpenWPrinting == 0) ? ((byte) 0x30) : ((byte) 0x31);
             pos += 9;
-            sourceArray[pos + 7] = (this.msw4.AutoLength == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 6] = (this.msw4.BMSensor == 0) ? ((byte) 0x30) : ((byte) 0x31);
-            sourceArray[pos + 5] = 0x30;
-            sourceArray[pos + 4] = 0x30;
-            sourceArray[pos + 3] = 0x30;
-            sourceArray[pos + 2] = 0x30;
-            sourceArray[pos + 1] = 0x30;
-            sourceArray[pos] = (this.msw4.FullCutCmd == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 7] = (this.msw4.AutoLength == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 6] = (this.msw4.BMSensor == 0) ? ((byte) 0x30) : ((byte) 0x31);
+            cmd[pos + 5] = 0x30;
+            cmd[pos + 4] = 0x30;
+            cmd[pos + 3] = 0x30;
+            cmd[pos + 2] = 0x30;
+            cmd[pos + 1] = 0x30;
+            cmd[pos] = (this.msw4.FullCutCmd == 0) ? ((byte) 0x30) : ((byte) 0x31);
             // pos becomes 49: the low byte of the first two-byte value, after the 0x1d 0x28 0x45
             // header and the id byte. Each later value sits 3 bytes on: one id byte plus two value
             // bytes.
@@ -405,46 +404,46 @@ namespace CPPUTIL
             pos += 7;
             // Inverse of the parser's density mapping. Example: density 3 is written as 0xfffd,
             // bytes FD FF.
-            SetLH(sourceArray, pos, ((this.PrintDensity >= 6) ? (this.PrintDensity - 6) : (0xfffa + this.PrintDensity)) & -1);
+            SetLH(cmd, pos, (this.PrintDensity >= 6) ? (this.PrintDensity - 6) : (0xfffa + this.PrintDensity));
             pos += 3;
-            SetLH(sourceArray, pos, (this.PrintSpeed + 1) & -1);
+            SetLH(cmd, pos, this.PrintSpeed + 1);
             pos += 3;
             // The parser reads only 4 back as 1, so any nonzero HeadConducting is written as 4.
-            SetLH(sourceArray, pos, ((this.HeadConducting == 0) ? 2 : 4) & -1);
+            SetLH(cmd, pos, (this.HeadConducting == 0) ? 2 : 4);
             pos += 3;
-            SetLH(sourceArray, pos, ((this.KindOfPaper == 0) ? 1 : 0x101) & -1);
+            SetLH(cmd, pos, (this.KindOfPaper == 0) ? 1 : 0x101);
             pos += 3;
-            SetLH(sourceArray, pos, (this.AckPosition + 1) & -1);
+            SetLH(cmd, pos, this.AckPosition + 1);
             pos += 3;
-            SetLH(sourceArray, pos, (this.InputBufferFull + 1) & -1);
+            SetLH(cmd, pos, this.InputBufferFull + 1);
             // pos becomes 69, the length field of the serial-rate record. The length is 2 plus the
             // digit count.
             pos += 2;
             pos += 3;
-            SetLH(sourceArray, pos, (2 + length) & -1);
+            SetLH(cmd, pos, 2 + digitCount);
             // pos becomes 73, where the digits go. The template tail is first copied up by length
             // to open the gap. It is copied from the template, so the overlap cannot corrupt it.
             pos += 4;
-            for (int i = pos; i < num2; i++)
+            for (int i = pos; i < templateSize; i++)
             {
-                sourceArray[i + length] = this.SetStatusCmd300[i];
+                cmd[i + digitCount] = this.SetStatusCmd300[i];
             }
-            for (int j = 0; j < length; j++)
+            for (int j = 0; j < digitCount; j++)
             {
-                sourceArray[pos++] = buffer2[this.BaudRate][j];
+                cmd[pos++] = baudDigits[this.BaudRate][j];
             }
             // Offset 7 past the digits is the value byte of the parity record. The flow-control
             // and data-length records follow at steps of 8.
             pos += 7;
-            sourceArray[pos] = (byte) (0x30 + this.Patiry);
+            cmd[pos] = (byte) (0x30 + this.Patiry);
             pos += 8;
-            sourceArray[pos] = (byte) (0x30 + this.FlowControl);
+            cmd[pos] = (byte) (0x30 + this.FlowControl);
             pos += 8;
             // Data length is written as '7' for 0 and '8' for 1. The parser reads '7' as 0 and
             // anything else as 1.
-            sourceArray[pos] = (byte) (0x37 + this.DataLength);
+            cmd[pos] = (byte) (0x37 + this.DataLength);
             pos += 8;
-            return sourceArray;
+            return cmd;
         }
 
         /// <summary>
@@ -456,31 +455,31 @@ namespace CPPUTIL
         {
             Comm.Write(this.GetPrinterIDCmd300, this.GetPrinterIDCmd300.GetLength(0));
             Comm.RecvWait(PortType.LPT, 300);
-            byte[] destination_array;
-            int depacket_size;
-            Comm.Read(1, out destination_array, out depacket_size);
-            if (depacket_size != 1)
+            byte[] recvData;
+            int recvSize;
+            Comm.Read(1, out recvData, out recvSize);
+            if (recvSize != 1)
             {
                 return false;
             }
-            if (destination_array[0] != 0x35)
+            if (recvData[0] != ModelID)
             {
                 return false;
             }
-            byte[] sourceArray = new byte[0xe4];
-            int destinationIndex = 0;
+            byte[] dataBuff = new byte[0xe4];
+            int dataSize = 0;
             for (int i = 0; i < this.GetStatusCmd300.Length; i++)
             {
                 Comm.Write(this.GetStatusCmd300[i], this.GetStatusCmd300[i].Length);
                 Comm.RecvWait(1);
-                Comm.Read(out destination_array, out depacket_size);
-                if (depacket_size != 0)
+                Comm.Read(out recvData, out recvSize);
+                if (recvSize != 0)
                 {
-                    Array.Copy(destination_array, 0, sourceArray, destinationIndex, depacket_size);
-                    destinationIndex += depacket_size;
+                    Array.Copy(recvData, 0, dataBuff, dataSize, recvSize);
+                    dataSize += recvSize;
                 }
             }
-            return this.AnalizeData(sourceArray, destinationIndex);
+            return this.AnalizeData(dataBuff, dataSize);
         }
 
         /// <summary>
@@ -491,10 +490,10 @@ namespace CPPUTIL
         {
             Comm.Write(this.StartSettingCmd300, this.StartSettingCmd300.GetLength(0));
             Comm.RecvWait(PortType.LPT, 600);
-            byte[] destination_array;
-            int depacket_size;
-            Comm.Read(3, out destination_array, out depacket_size);
-            if (depacket_size != 3)
+            byte[] recvData;
+            int recvSize;
+            Comm.Read(3, out recvData, out recvSize);
+            if (recvSize != 3)
             {
                 return false;
             }
