@@ -11,7 +11,7 @@ namespace CPPUTIL
 	{
 		const byte ModelID = 0x31;
 		const int MinStatusDataSize = 96;
-		byte[] GetPrinterIDCmd280 = { 0x1D, 0x49, ModelID };
+		byte[] GetPrinterIDCmd280 = { 0x1D, 0x49, 0x31 };
 		byte[][] GetStatusCmd280 = {
 					new byte[] {0x1D, 0x28, 0x45, 0x02, 0x00, 0x04, 0x01},
 					new byte[] {0x1D, 0x28, 0x45, 0x02, 0x00, 0x04, 0x02},
@@ -164,7 +164,7 @@ namespace CPPUTIL
 				return false;
 			}
 
-			if (RecvPrnData1[0] != 49) {
+			if (RecvPrnData1[0] != ModelID) {
 				return false;
 			}
 
@@ -172,9 +172,8 @@ namespace CPPUTIL
 			// Array.Copy throws.
 			byte[] RecvPrnData2 = new byte[192];
 			int RecvPrnDataSize2 = 0;
-			byte[][] DataList = this.GetStatusCmd280;
-			for (int i = 0; i < DataList.Length; i++) {
-				Comm.Write(DataList[i], DataList[i].Length);
+			for (int i = 0; i < this.GetStatusCmd280.Length; i++) {
+				Comm.Write(this.GetStatusCmd280[i], this.GetStatusCmd280[i].Length);
 
 				Comm.RecvWait(1);
 				Comm.Read(out RecvPrnData1, out RecvPrnDataSize1);
@@ -248,14 +247,14 @@ namespace CPPUTIL
 					return false;
 				}
 
-				if ((int)DataBuff[Pos] != 0x37) {
+				if (DataBuff[Pos] != 0x37) {
 					return false;
 				}
 
-				int Func, cpn, param;
+				int Func, cpn;
 				// 0x27 records: function number (up to 3 digits) and 0x1F, then a value (up to 5
 				// digits) and 0x00.
-				if ((int)DataBuff[Pos + 1] == 0x27) {
+				if (DataBuff[Pos + 1] == 0x27) {
 					Pos += 2;
 					if (AnalizeParam(DataBuff, DataSize, 3, 0x1F, ref Pos, out Func) == false)
 						return false;
@@ -263,8 +262,7 @@ namespace CPPUTIL
 					if (AnalizeParam(DataBuff, DataSize, 5, 0x00, ref Pos, out cpn) == false) {
 						return false;
 					}
-					param = Func;
-					switch(param) {
+					switch(Func) {
 					case 0x05:
 						// 0xFFFA to 0xFFFF map to 0 to 5, and 0 to 8 map to 6 to 14. For example,
 						// 0xFFFC gives 2. MakeDataSettingCmd does the reverse mapping.
@@ -305,7 +303,7 @@ namespace CPPUTIL
 						}
 						break;
 					}
-				} else if ((int)DataBuff[Pos + 1] == 0x33) {
+				} else if (DataBuff[Pos + 1] == 0x33) {
 					Pos += 2;
 					if (AnalizeParam(DataBuff, DataSize, 1, 0x1F, ref Pos, out Func) == false)
 						return false;
@@ -313,8 +311,7 @@ namespace CPPUTIL
 					if (AnalizeParam(DataBuff, DataSize, 5, 0x00, ref Pos, out cpn) == false) {
 						return false;
 					}
-					param = Func;
-					switch(param) {
+					switch(Func) {
 					case 1:
 						if (2400==cpn) {
 							BaudRate = 0;
@@ -378,7 +375,7 @@ namespace CPPUTIL
 				if (val < 0  ||  9 < val)
 					return false;
 
-				cmd = cmd * 10 + (int)val;
+				cmd = cmd * 10 + val;
 				i++;
 
 				if (MaxBuffSize <= pos + i) {
@@ -393,7 +390,7 @@ namespace CPPUTIL
 			if (i == 0)
 				return false;
 
-			pos = pos + (int)(i +1);
+			pos = pos + (i +1);
 
 			return true;
 		}

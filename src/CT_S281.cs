@@ -41,7 +41,7 @@ namespace CPPUTIL
         public int FlowControl;
         public int DataLength;
 
-        private byte[] GetPrinterIDCmd281 = new byte[] { 0x1D, 0x49, ModelID }; //GS I 0x31
+        private byte[] GetPrinterIDCmd281 = new byte[] { 0x1D, 0x49, 0x31 }; //GS I 0x31
         /// <summary>
         /// One query per value. The five 0x04 queries return memory switches 1 to 5, and the rest
         /// return the settings that AnalizeData parses after the switches.
@@ -407,11 +407,11 @@ namespace CPPUTIL
             int i = 0;
             while (DataBuff[pos+i] != Separator)
             {
-                int num = DataBuff[pos+i] - '0';
-                if (num < 0 || 9 < num) return false;
+                int digit = DataBuff[pos+i] - '0';
+                if (digit < 0 || 9 < digit) return false;
 
                 cmd *= 10;
-                cmd+=num;
+                cmd+=digit;
                 i += 1;
 
                 if (MaxBuffSize <= pos+i) return false;
@@ -463,10 +463,10 @@ namespace CPPUTIL
                 new byte[] { 49, 57, 50, 48, 48},  // "19200"
                 new byte[] { 51, 56, 52, 48, 48},  // "38400"
             };
-            int DataLength1 = BaudRateList[BaudRate].GetLength(0);
-            int DataLength2 = SetStatusCmd281.GetLength(0);
+            int BaudDigitCount = BaudRateList[BaudRate].GetLength(0);
+            int TemplateSize = SetStatusCmd281.GetLength(0);
 
-            byte[] Result = new byte[DataLength2 + DataLength1];
+            byte[] Result = new byte[TemplateSize + BaudDigitCount];
             SetStatusCmd281.CopyTo(Result, 0);
 
             int p = 0;
@@ -541,17 +541,17 @@ namespace CPPUTIL
             p += 5;
             // The length counts the two function bytes plus the digits. p then moves to byte 76,
             // where the digits are inserted.
-            SetLH(Result, p, 2 + DataLength1);
+            SetLH(Result, p, 2 + BaudDigitCount);
             p += 4;
 
             //残っている固定データ部をコピーする
-            for (int i = p; i < DataLength2; i++)
+            for (int i = p; i < TemplateSize; i++)
             {
-                Result[i + DataLength1] = SetStatusCmd281[i];
+                Result[i + BaudDigitCount] = SetStatusCmd281[i];
             }
 
             //通信速度定データを作成する
-            for (int i = 0; i < DataLength1; i++)
+            for (int i = 0; i < BaudDigitCount; i++)
             {
                 Result[p++] = BaudRateList[BaudRate][i];
             }
