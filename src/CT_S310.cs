@@ -213,7 +213,7 @@ namespace CPPUTIL
             int RecvDataLength;
             const int MaxDataSize = 228;
             byte[] RecvData;
-            int DataLength;
+            int DataSize;
             byte[] DataBuff = new byte[MaxDataSize];
 
             Comm.Write(GetPrinterIDCmd310, GetPrinterIDCmd310.GetLength(0));
@@ -223,7 +223,7 @@ namespace CPPUTIL
             if (RecvDataLength != 1) return false;
             if (RecvData[0] != ModelID) return false;
 
-            DataLength = 0;
+            DataSize = 0;
             // Replies are appended in command order into DataBuff. A command that returns nothing
             // adds no bytes, and AnalizeData then rejects the shifted layout or the short total.
             for (i = 0; i < GetStatusCmd310.Length; i++)
@@ -233,12 +233,12 @@ namespace CPPUTIL
                 Comm.Read(out RecvData, out RecvDataLength);
                 if (RecvDataLength != 0)
                 {
-                    System.Array.Copy(RecvData, 0, DataBuff, DataLength, RecvDataLength);
-                    DataLength += RecvDataLength;
+                    System.Array.Copy(RecvData, 0, DataBuff, DataSize, RecvDataLength);
+                    DataSize += RecvDataLength;
                 }
             }
 
-            if (AnalizeData(DataBuff, DataLength))
+            if (AnalizeData(DataBuff, DataSize))
             {
                 return true;
             }
