@@ -715,7 +715,7 @@ namespace CPPUTIL
 					// 画像サイズの調整＆ロゴ画像の生成
 					int ResizeX = Image.Width;
 					int ResizeY = Image.Height;
-					if((decimal)Image.Width > HorSize.Maximum || (decimal)Image.Height > VerSize.Maximum){
+					if(Image.Width > HorSize.Maximum || Image.Height > VerSize.Maximum){
 						// 月の印刷出来る最大データ以上の時は印刷出来るサイズに自動調整
 						double RateX = (double)Image.Width / (double)HorSize.Maximum;
 						double RateY = (double)Image.Height / (double)VerSize.Maximum;
@@ -981,18 +981,18 @@ namespace CPPUTIL
 				return -1;
 			}
 			Encoding EncSJis = Encoding.GetEncoding("Shift_JIS");
-			byte[] c1232 = EncSJis.GetBytes(str);
-			if(c1232.Length != 2){
+			byte[] CodeBytes = EncSJis.GetBytes(str);
+			if(CodeBytes.Length != 2){
 				return -1;
 			}
 			for(int i=0; i<str.Length; ++i){
-				if(c1232[i] < 0x20 || 0x7E < c1232[i]){
+				if(CodeBytes[i] < 0x20 || 0x7E < CodeBytes[i]){
 					return -1;
 				}
 			}
-			int KeyCode = c1232[0];
-			if(c1232.Length == 2){
-				KeyCode |= c1232[1] << 8;
+			int KeyCode = CodeBytes[0];
+			if(CodeBytes.Length == 2){
+				KeyCode |= CodeBytes[1] << 8;
 			}
 			return KeyCode;
 		}
@@ -1352,12 +1352,12 @@ namespace CPPUTIL
 			// 印刷するデータ（At the moment, we support multi-byte for amount of text. Considering full text, we adopt the correspondence of multi-byte if the thermal printer product for overseas doesn't need.）
 			Encoding EncSJis = Encoding.GetEncoding("Shift_JIS");
 			string Text="Logo Data No." + No.ToString() + "\r\n";
-			byte[] c1232 = EncSJis.GetBytes(Text);
-			PrnCtrl.Write(c1232, c1232.Length);
+			byte[] TextBytes = EncSJis.GetBytes(Text);
+			PrnCtrl.Write(TextBytes, TextBytes.Length);
 
 			// ロゴの印刷
 			int Length = 6;
-			byte[] SendData = new byte[6];
+			byte[] SendData = new byte[Length];
 			SendData[0] = 0x1c;
 			SendData[1] = 0x70;
 			SendData[2] = (byte)No;
@@ -1371,10 +1371,10 @@ namespace CPPUTIL
 			// 印刷するデータ（At the moment, we support multi-byte for amount of text. Considering full text, we adopt the correspondence of multi-byte if the thermal printer product for overseas doesn't need.）
 			Encoding EncSJis = Encoding.GetEncoding("Shift_JIS");
 			string Text="Logo Data Code=??\r\n";
-			byte[] c1232 = EncSJis.GetBytes(Text);
-			c1232[15] = (byte)KeyCode;
-			c1232[16] = (byte)(KeyCode >> 8);
-			PrnCtrl.Write(c1232, c1232.Length);
+			byte[] TextBytes = EncSJis.GetBytes(Text);
+			TextBytes[15] = (byte)KeyCode;
+			TextBytes[16] = (byte)(KeyCode >> 8);
+			PrnCtrl.Write(TextBytes, TextBytes.Length);
 
 			// ロゴの印刷
 			int Length = 15;
@@ -1499,10 +1499,10 @@ namespace CPPUTIL
 							if(DataSize <= count+2){
 								break;
 							}
-							byte[] c1232 = new byte[2];
-							c1232[0] = Data[count++];
-							c1232[1] = Data[count++];
-							string code = EncSJis.GetString(c1232);
+							byte[] CodeBytes = new byte[2];
+							CodeBytes[0] = Data[count++];
+							CodeBytes[1] = Data[count++];
+							string code = EncSJis.GetString(CodeBytes);
 							CodeList.Items.Add(code);
 						}
 					}while(bNext);
@@ -1624,8 +1624,8 @@ namespace CPPUTIL
 					}
 					for(int i=0; i<ImageList.RowCount; ++i){
 						if(e.RowIndex != i && ImageList[1, i].Value != null){
-							string Str2 = ImageList[1, i].Value.ToString();
-							if(Str == Str2){
+							string OtherCode = ImageList[1, i].Value.ToString();
+							if(Str == OtherCode){
 								MessageBox.Show(Resources.Same_KeyCode);
 								e.Cancel = true;
 								return;
