@@ -210,13 +210,12 @@ namespace CPPUTIL
 			ColorPalette	monoPalette = MonoImage.Palette;
 			int	i;
 			for( i = 0; i < monoPalette.Entries.Length; i++ ){
-				ref Color c = ref monoPalette.Entries[i];
-				c = Color.FromArgb( i, i, i );
+				monoPalette.Entries[i] = Color.FromArgb( i, i, i );
 			}
 			MonoImage.Palette = monoPalette;
 
-			Rectangle wf = new Rectangle(0, 0, ImageWidth, ImageHeight);
-			BitmapData bitmapData = MonoImage.LockBits(wf,ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
+			Rectangle rect = new Rectangle(0, 0, ImageWidth, ImageHeight);
+			BitmapData bitmapData = MonoImage.LockBits(rect,ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
 			IntPtr p = bitmapData.Scan0;
 			int stride = bitmapData.Stride;
 			int len = stride * ImageHeight;
@@ -254,8 +253,7 @@ namespace CPPUTIL
 						// dropped, and their share of the error is lost.
 						for (int hcnt = 0, mw = x - ((Horizontal - 1) / 2); hcnt < Horizontal && mw < ImageWidth; hcnt++, mw++) {
 							if (mw >= 0 && data[vcnt, hcnt] != 0) {
-								int cc = (int)(GrayData[mh, mw] + d * data[vcnt, hcnt]);
-								GrayData[mh, mw] = cc;
+								GrayData[mh, mw] = (int)(GrayData[mh, mw] + d * data[vcnt, hcnt]);
 							}
 						}
 					}
@@ -272,7 +270,7 @@ namespace CPPUTIL
 		/// </summary>
 		public void Dither(int type)
 		{
-			int[,] Matrix4x4 = {
+			int[,] Matrix3x3 = {
 					{184,  71, 156},
 					{ 99, 241,  42},
 					{ 14, 127, 212}
@@ -288,7 +286,7 @@ namespace CPPUTIL
 
 			int[,] data;
 			if (type == 0) {
-				data = Matrix4x4;
+				data = Matrix3x3;
 			} else {
 				data = Matrix5x5;
 			}
@@ -300,13 +298,12 @@ namespace CPPUTIL
 			ColorPalette	monoPalette = MonoImage.Palette;
 			int	i;
 			for( i = 0; i < monoPalette.Entries.Length; i++ ){
-				ref Color c = ref monoPalette.Entries[i];
-				c = Color.FromArgb( i, i, i );
+				monoPalette.Entries[i] = Color.FromArgb( i, i, i );
 			}
 			MonoImage.Palette = monoPalette;
 
-			Rectangle wf = new Rectangle(0, 0, ImageWidth, ImageHeight);
-			BitmapData bitmapData = MonoImage.LockBits(wf,ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
+			Rectangle rect = new Rectangle(0, 0, ImageWidth, ImageHeight);
+			BitmapData bitmapData = MonoImage.LockBits(rect,ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
 			IntPtr p = bitmapData.Scan0;
 			int stride = bitmapData.Stride;
 			int len = stride * ImageHeight;
@@ -338,13 +335,12 @@ namespace CPPUTIL
 			ColorPalette	monoPalette = MonoImage.Palette;
 			int	i;
 			for( i = 0; i < monoPalette.Entries.Length; i++ ){
-				ref Color c = ref monoPalette.Entries[i];
-				c = Color.FromArgb( i, i, i );
+				monoPalette.Entries[i] = Color.FromArgb( i, i, i );
 			}
 			MonoImage.Palette = monoPalette;
 
-			Rectangle wf = new Rectangle(0, 0, ImageWidth, ImageHeight);
-			BitmapData bitmapData = MonoImage.LockBits(wf,ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
+			Rectangle rect = new Rectangle(0, 0, ImageWidth, ImageHeight);
+			BitmapData bitmapData = MonoImage.LockBits(rect,ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
 			IntPtr p = bitmapData.Scan0;
 			int stride = bitmapData.Stride;
 			int len = stride * ImageHeight;
