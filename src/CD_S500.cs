@@ -4,7 +4,7 @@ namespace CPPUTIL
 {
 	internal class CD_S500
 	{
-		private const byte ModelID = (byte)121;
+		private const byte ModelID = 121;
 
 		private const  int MinStatusDataSize = 87;
 

@@ -217,7 +217,7 @@ namespace CPPUTIL
 		/// <summary>
 		/// 機種ID
 		/// </summary>
-		private const byte ModelID = (byte)0x51;
+		private const byte ModelID = 0x51;
 
 		/// <summary>
 		/// ステータスデータの最小サイズ
